@@ -4,7 +4,6 @@ using Avalonia.Interactivity;
 using Avalonia.Markup.Xaml;
 using AvUtil;
 using PurplePen.ViewModels;
-using PurplePen.ViewModels.Resources;
 
 namespace AvPurplePen.Views;
 

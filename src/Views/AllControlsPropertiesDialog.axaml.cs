@@ -29,8 +29,8 @@ public partial class AllControlsPropertiesDialog : Window
             {
                 Message = MiscText.BadScale,
                 Icon = MessageBoxIcon.Warning,
-                Buttons = MessageBoxButtons.Ok,
-                DefaultButton = MessageBoxButton.Ok
+                Buttons = MessageBoxButtons.OK,
+                DefaultButton = MessageBoxButton.OK
             };
             var dialog = new MessageBoxDialog()
             {

@@ -4,7 +4,7 @@ using Avalonia.Controls;
 using Avalonia.Interactivity;
 using Avalonia.Media;
 using PurplePen;
-using PurplePen.Services;
+using static PurplePen.Services;
 using PurplePen.ViewModels;
 
 namespace AvPurplePen.Views;
@@ -62,7 +62,7 @@ public partial class ChangeAllCodesDialog : Window
         {
             Message = message,
             Buttons = PurplePen.ViewModels.MessageBoxButtons.OK,
-            DefaultButton = MessageBoxButton.Button1,
+            DefaultButton = MessageBoxButton.OK,
             Icon = MessageBoxIcon.Error,
         };
         await DialogService.ShowDialogAsync(vm);

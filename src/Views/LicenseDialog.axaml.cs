@@ -1,7 +1,7 @@
 using Avalonia.Controls;
 using Avalonia.Interactivity;
 using PurplePen.ViewModels;
-using PurplePen.Services;
+using static PurplePen.Services;
 
 namespace AvPurplePen.Views
 {

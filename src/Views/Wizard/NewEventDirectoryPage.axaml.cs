@@ -1,5 +1,6 @@
 using Avalonia.Controls;
 using Avalonia.Interactivity;
+using Avalonia.Platform.Storage;
 using PurplePen.ViewModels;
 
 namespace AvPurplePen.Views.Wizard;

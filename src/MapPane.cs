@@ -1,0 +1,105 @@
+using System;
+using System.IO;
+using System.Linq;
+using Avalonia;
+using Avalonia.Controls;
+using Avalonia.Input;
+using Avalonia.Media;
+using Avalonia.Media.Imaging;
+using PurplePen;
+using PurplePen.ViewModels;
+
+namespace AvPurplePen;
+
+/// <summary>
+/// A plain stand-in for the map renderer: the map picture (when the map is a bitmap), the shown
+/// controls as circles with their codes; a click selects a control.
+/// </summary>
+public class MapPane : Control
+{
+    private const double CircleRadiusMm = 3;
+    private MainWindowViewModel? viewModel;
+    private Bitmap? mapBitmap;
+    private string? mapBitmapFile;
+    // Map millimetres of the top-left corner, and screen pixels per map millimetre.
+    private double originX, originY, zoom = 1;
+
+    public MainWindowViewModel? ViewModel
+    {
+        get => viewModel;
+        set
+        {
+            viewModel = value;
+            if (viewModel != null)
+                viewModel.MapChanged += InvalidateVisual;
+            InvalidateVisual();
+        }
+    }
+
+    /// <summary>Converts a screen point of this control to map millimetres.</summary>
+    public Point ToMap(Point screen) => new(screen.X / zoom + originX, screen.Y / zoom + originY);
+    public Point ToScreen(double x, double y) => new((x - originX) * zoom, (y - originY) * zoom);
+    public double HitRadiusMm => CircleRadiusMm * 1.3;
+
+    /// <summary>The map picture and its size in map millimetres, or null.</summary>
+    private (Bitmap bitmap, Size sizeMm)? MapPicture()
+    {
+        EventModel? ev = viewModel?.Event;
+        string? file = viewModel?.MapBitmapFile;
+        if (ev == null || file == null || !File.Exists(file))
+            return null;
+        if (file != mapBitmapFile) {
+            mapBitmapFile = file;
+            try { mapBitmap = new Bitmap(file); }
+            catch (Exception) { mapBitmap = null; }
+        }
+        if (mapBitmap == null)
+            return null;
+        double mmPerPixel = 25.4 / (ev.BitmapDpi > 0 ? ev.BitmapDpi : 96);
+        return (mapBitmap, new Size(mapBitmap.PixelSize.Width * mmPerPixel, mapBitmap.PixelSize.Height * mmPerPixel));
+    }
+
+    public override void Render(DrawingContext context)
+    {
+        context.FillRectangle(Brushes.White, new Rect(Bounds.Size));
+        EventModel? ev = viewModel?.Event;
+        if (ev == null)
+            return;
+        var picture = MapPicture();
+        // Fit the picture, or else all controls, into the pane.
+        Rect extent = picture is { } p ? new Rect(p.sizeMm) : default;
+        foreach (ControlPoint c in ev.Controls)
+            extent = extent.Union(new Rect(c.X - 10, c.Y - 10, 20, 20));
+        if (extent.Width <= 0 || extent.Height <= 0)
+            extent = new Rect(0, 0, 100, 100);
+        zoom = Math.Min(Bounds.Width / extent.Width, Bounds.Height / extent.Height);
+        originX = extent.X;
+        originY = extent.Y;
+        if (picture is { } pic)
+            context.DrawImage(pic.bitmap, new Rect(ToScreen(0, 0), pic.sizeMm * zoom));
+
+        var color = SwopColorConverter.Instance.ToColor(ev.PurpleColor);
+        var brush = new SolidColorBrush(Color.FromRgb(color.R, color.G, color.B));
+        var pen = new Pen(brush, Math.Max(1.5, 0.35 * zoom));
+        var selectedPen = new Pen(Brushes.Red, Math.Max(2.5, 0.5 * zoom));
+        var shown = viewModel!.ShownControls;
+        for (int i = 1; i < shown.Count; i++)
+            context.DrawLine(pen, ToScreen(shown[i - 1].Control.X, shown[i - 1].Control.Y), ToScreen(shown[i].Control.X, shown[i].Control.Y));
+        foreach (ShownControl sc in shown) {
+            Point center = ToScreen(sc.Control.X, sc.Control.Y);
+            bool selected = ReferenceEquals(sc, viewModel.SelectedControl);
+            context.DrawEllipse(Brushes.White, selected ? selectedPen : pen, center, CircleRadiusMm * zoom, CircleRadiusMm * zoom);
+            var text = new FormattedText(sc.Control.Description, System.Globalization.CultureInfo.CurrentCulture,
+                FlowDirection.LeftToRight, Typeface.Default, Math.Max(11, 3 * zoom), brush);
+            context.DrawText(text, center + new Point(CircleRadiusMm * zoom + 2, -CircleRadiusMm * zoom - text.Height / 2));
+        }
+    }
+
+    protected override void OnPointerPressed(PointerPressedEventArgs e)
+    {
+        base.OnPointerPressed(e);
+        Point map = ToMap(e.GetPosition(this));
+        viewModel?.SelectControlAt(map.X, map.Y, HitRadiusMm);
+        Focus();
+    }
+}

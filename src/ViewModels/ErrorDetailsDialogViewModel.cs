@@ -1,0 +1,6 @@
+namespace AvPurplePen.ViewModels;
+
+public class ErrorDetailsDialogViewModel
+{
+    public string ExceptionText { get; init; } = "";
+}

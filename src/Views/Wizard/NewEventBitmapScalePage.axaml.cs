@@ -1,0 +1,11 @@
+using Avalonia.Controls;
+
+namespace AvPurplePen.Views.Wizard;
+
+public partial class NewEventBitmapScalePage : UserControl
+{
+    public NewEventBitmapScalePage()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,11 @@
+using Avalonia.Controls;
+
+namespace AvPurplePen.Views.Wizard;
+
+public partial class NewEventPaperSizePage : UserControl
+{
+    public NewEventPaperSizePage()
+    {
+        InitializeComponent();
+    }
+}
