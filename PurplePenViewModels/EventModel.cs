@@ -27,8 +27,8 @@ public sealed class ControlPoint
     /// <summary>How the control is named in lists and dialogs.</summary>
     public string Description => Kind switch
     {
-        ControlKind.Start => "Start",
-        ControlKind.Finish => "Finish",
+        ControlKind.Start => MiscText.Start,
+        ControlKind.Finish => MiscText.Finish,
         _ => Code ?? Id.ToString(),
     };
 }

@@ -83,7 +83,8 @@ public class MapPane : Control
         var pen = new Pen(brush, Math.Max(1.5, 0.35 * zoom));
         var selectedPen = new Pen(Brushes.Red, Math.Max(2.5, 0.5 * zoom));
         var shown = viewModel!.ShownControls;
-        for (int i = 1; i < shown.Count; i++)
+        // Legs join the controls of a course; "All controls" has no order.
+        for (int i = 1; viewModel.CurrentCourse != null && i < shown.Count; i++)
             context.DrawLine(pen, ToScreen(shown[i - 1].Control.X, shown[i - 1].Control.Y), ToScreen(shown[i].Control.X, shown[i].Control.Y));
         foreach (ShownControl sc in shown) {
             Point center = ToScreen(sc.Control.X, sc.Control.Y);

@@ -1,0 +1,8 @@
+using CommunityToolkit.Mvvm.Input;
+
+namespace PurplePen.ViewModels;
+
+public partial class MainWindowViewModel
+{
+    [RelayCommand] private Task CustomizeDescriptions() => Task.CompletedTask;
+}
