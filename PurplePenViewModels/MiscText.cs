@@ -27,6 +27,9 @@ public static class MiscText
     public static string DeleteControlFromAllControls => resourceManager.GetString("DeleteControlFromAllControls", Culture)!;
     public static string DeleteControlFromControlsCollection => resourceManager.GetString("DeleteControlFromControlsCollection", Culture)!;
     public static string DeleteMultipleControlsFromControlsCollection => resourceManager.GetString("DeleteMultipleControlsFromControlsCollection", Culture)!;
+    public static string DownloadFailed => resourceManager.GetString("DownloadFailed", Culture)!;
+    public static string DownloadedTo => resourceManager.GetString("DownloadedTo", Culture)!;
+    public static string Downloading => resourceManager.GetString("Downloading", Culture)!;
     public static string DuplicateCode => resourceManager.GetString("DuplicateCode", Culture)!;
     public static string DuplicateCourseTitle => resourceManager.GetString("DuplicateCourseTitle", Culture)!;
     public static string EnterClimb => resourceManager.GetString("EnterClimb", Culture)!;
@@ -74,6 +77,7 @@ public static class MiscText
     public static string Margins_All => resourceManager.GetString("Margins_All", Culture)!;
     public static string Margins_LRTB => resourceManager.GetString("Margins_LRTB", Culture)!;
     public static string MissingMapFile => resourceManager.GetString("MissingMapFile", Culture)!;
+    public static string NewVersionAvailable => resourceManager.GetString("NewVersionAvailable", Culture)!;
     public static string NewerVersionAvailable => resourceManager.GetString("NewerVersionAvailable", Culture)!;
     public static string NextButtonText => resourceManager.GetString("NextButtonText", Culture)!;
     public static string NoCoursesSelected => resourceManager.GetString("NoCoursesSelected", Culture)!;

@@ -18,7 +18,10 @@ public partial class App : Application
             desktop.MainWindow = window;
             // The event file named on the command line is opened once the window shows.
             string? fileName = desktop.Args is { Length: > 0 } args ? args[0] : null;
-            window.Opened += async (_, _) => await window.StartAsync(fileName);
+            window.Opened += async (_, _) => {
+                await window.StartAsync(fileName);
+                await PurplePen.UpdateChecker.CheckAndShowAsync();
+            };
         }
         base.OnFrameworkInitializationCompleted();
     }

@@ -38,6 +38,7 @@ public class DialogService : IDialogService
         [typeof(UpdateAvailableViewModel)] = () => new UpdateAvailableDialog(),
         [typeof(ViewModels.PunchCardLayoutDialogViewModel)] = () => new PunchCardLayoutDialog(),
         [typeof(ViewModels.ErrorDetailsDialogViewModel)] = () => new ErrorDetailsDialog(),
+        [typeof(ViewModels.CrashDialogViewModel)] = () => new CrashDialog(),
         [typeof(ViewModels.Dialogs.MissingFontsViewModel)] = () => new MissingFontsDialog(),
     };
 

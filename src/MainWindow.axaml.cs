@@ -28,6 +28,9 @@ public partial class MainWindow : Window
     /// <summary>Opens the event file named on the command line, once the window shows.</summary>
     public async Task StartAsync(string? fileName)
     {
+        // Unsaved work of a crashed run comes first.
+        if (CrashHandler.OpenRecoveredEvent(ViewModel))
+            return;
         if (fileName == null)
             return;
         string? error = ViewModel.OpenFile(fileName);

@@ -1,6 +1,10 @@
 using System;
+using System.Net.Http;
+using System.Net.Http.Json;
 using System.Threading.Tasks;
 using CommunityToolkit.Mvvm.ComponentModel;
+using Microsoft.Extensions.DependencyInjection;
+using PurplePen;
 
 namespace AvPurplePen.ViewModels;
 
@@ -19,5 +23,26 @@ public partial class CrashDialogViewModel : ObservableObject
     /// <summary>The description box fades while no report is to be sent.</summary>
     public double DescriptionOpacity => SendErrorReport ? 1.0 : 0.5;
 
-    public Task SendReportAsync(TimeSpan timeout) => Task.CompletedTask;
+    /// <summary>Posts the report to the web site; false when there is no web site, no answer within the timeout, or an error.</summary>
+    public async Task<bool> SendReportAsync(TimeSpan timeout)
+    {
+        string baseUrl = UserSettings.Current.WebServiceUrl;
+        if (string.IsNullOrEmpty(baseUrl))
+            return false;
+        IsSending = true;
+        try {
+            using HttpClient client = Services.ServiceProvider.GetRequiredService<IHttpClientFactory>().CreateClient();
+            client.Timeout = timeout;
+            var report = new { version = StatisticsReporter.ProgramVersion, exception = ExceptionText, description = UserDescription };
+            using HttpResponseMessage response = await client.PostAsJsonAsync(new Uri(new Uri(baseUrl), "crashreport"), report);
+            return response.IsSuccessStatusCode;
+        }
+        catch (Exception) {
+            // The program is already failing; a report that can't go out must not add a second failure.
+            return false;
+        }
+        finally {
+            IsSending = false;
+        }
+    }
 }
