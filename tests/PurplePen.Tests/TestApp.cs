@@ -1,8 +1,12 @@
 using System.Reflection;
 using Avalonia;
 using Avalonia.Headless;
+using Microsoft.Extensions.DependencyInjection;
+using PurplePen.ViewModels;
 
 [assembly: AvaloniaTestApplication(typeof(PurplePen.Tests.TestApp))]
+// Tests share the program's static state (services, settings, culture), so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace PurplePen.Tests;
 
@@ -11,14 +15,54 @@ public static class TestApp
 {
     public static AppBuilder BuildAvaloniaApp()
     {
-        CallProgram("RegisterServices");
+        RegisterProgramServices();
         return AppBuilder.Configure<AvPurplePen.App>().UseHeadless(new AvaloniaHeadlessPlatformOptions());
+    }
+
+    private static bool servicesRegistered;
+
+    /// <summary>Program's service registrations, once, for plain tests as well as headless ones.</summary>
+    public static void RegisterProgramServices()
+    {
+        if (!servicesRegistered)
+            CallProgram("RegisterServices");
+        servicesRegistered = true;
     }
 
     /// <summary>Runs one of Program's private start-up steps.</summary>
     public static void CallProgram(string method) =>
         typeof(AvPurplePen.App).Assembly.GetType("AvPurplePen.Program")!
             .GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static)!.Invoke(null, null);
+
+    /// <summary>
+    /// Answers the program's dialogs in a test: each shown view model goes to the answer function; the
+    /// program's own services stay in place for everything else.
+    /// </summary>
+    public static IDisposable AnswerDialogs(Func<object, bool> answer)
+    {
+        RegisterProgramServices();
+        IServiceProvider program = Services.ServiceProvider;
+        var services = new ServiceCollection();
+        services.AddSingleton<IDialogService>(new AnsweringDialogs(answer, program.GetRequiredService<IDialogService>()));
+        Services.RegisterServiceProvider(new FallbackProvider(services.BuildServiceProvider(), program));
+        return new Restore(() => Services.RegisterServiceProvider(program));
+    }
+
+    private sealed class AnsweringDialogs(Func<object, bool> answer, IDialogService real) : IDialogService
+    {
+        public Task<bool> ShowDialogAsync(object viewModel) => Task.FromResult(answer(viewModel));
+        public Task<string?> ShowOpenFileDialogAsync(string title, string filter) => real.ShowOpenFileDialogAsync(title, filter);
+    }
+
+    private sealed class FallbackProvider(IServiceProvider first, IServiceProvider second) : IServiceProvider
+    {
+        public object? GetService(Type serviceType) => first.GetService(serviceType) ?? second.GetService(serviceType);
+    }
+
+    private sealed class Restore(Action action) : IDisposable
+    {
+        public void Dispose() => action();
+    }
 
     public static string DataFile(string name) => Path.Combine(AppContext.BaseDirectory, "Data", name);
 
