@@ -155,7 +155,8 @@ public partial class MainWindowViewModel : ObservableObject
                 Banner.AvailableParts.Add(string.Format(MiscText.PartXOfY, i, partCount));
         }
         Banner.EnableParts = partCount > 1;
-        Banner.SelectedPartIndex = part < Banner.AvailableParts.Count ? part : 0;
+        // Clearing the list makes the part chooser write back -1; fall back to the first entry.
+        Banner.SelectedPartIndex = part >= 0 && part < Banner.AvailableParts.Count ? part : 0;
         Banner.EnableProperties = SelectedCourse != null && course == null;
         Banner.BannerVisible = Banner.EnableVariations || Banner.EnableParts || Banner.EnableProperties;
         updatingBanner = false;
