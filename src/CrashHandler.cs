@@ -71,21 +71,25 @@ public static class CrashHandler
     /// <summary>Saves unsaved work, shows the crash dialog and carries out the user's choice.</summary>
     internal static async Task ShowCrashDialogAsync(Exception ex, bool canContinue, MainWindowViewModel? main)
     {
+        string? snapshot = main == null ? null : WriteRecoverySnapshot(main);
         var viewModel = new CrashDialogViewModel {
             ExceptionText = ex.ToString(),
             CanContinue = canContinue,
-            HasRecoverableChanges = main != null && WriteRecoverySnapshot(main),
+            HasRecoverableChanges = snapshot != null,
         };
         await Services.DialogService.ShowDialogAsync(viewModel);
-        if (viewModel.Result == CrashDialogResult.SendAndContinue) {
-            await viewModel.SendReportAsync(sendReportTimeout);
-        }
-        else if (viewModel.Result == CrashDialogResult.Restart) {
+        if (viewModel.Result == CrashDialogResult.Restart) {
             // The dialog has sent the report already; unsaved work is in the snapshot.
             Restart(main?.FileName);
             if (canContinue)
                 Environment.Exit(0);
+            return;
         }
+        // Still running with the changes in memory: after a normal exit (which asks to save) the snapshot is not needed.
+        if (snapshot != null && Application.Current?.ApplicationLifetime is IClassicDesktopStyleApplicationLifetime desktop)
+            desktop.Exit += (_, _) => { if (Directory.Exists(snapshot)) Directory.Delete(snapshot, true); };
+        if (viewModel.Result == CrashDialogResult.SendAndContinue)
+            await viewModel.SendReportAsync(sendReportTimeout);
     }
 
     /// <summary>Starts the program again on the same event file.</summary>
@@ -100,21 +104,21 @@ public static class CrashHandler
         Process.Start(start);
     }
 
-    /// <summary>Writes the open event's unsaved changes to a new recovery folder; false when there are none or it fails.</summary>
-    internal static bool WriteRecoverySnapshot(MainWindowViewModel main)
+    /// <summary>Writes the open event's unsaved changes to a new recovery folder, returned; null when there are none or it fails.</summary>
+    private static string? WriteRecoverySnapshot(MainWindowViewModel main)
     {
         if (!main.IsDirty || main.Event == null || main.FileName == null)
-            return false;
+            return null;
         try {
             string directory = Path.Combine(RecoveryFolder, DateTime.UtcNow.ToString("yyyyMMddHHmmssfff"));
             Directory.CreateDirectory(directory);
             var snapshot = new RecoverySnapshot(Path.Combine(directory, Path.GetFileName(main.FileName)), main.FileName, directory);
             main.Event.Save(snapshot.FilePath);
             File.WriteAllText(Path.Combine(directory, snapshotFileName), JsonSerializer.Serialize(snapshot));
-            return true;
+            return directory;
         }
         catch (Exception e) when (e is IOException or UnauthorizedAccessException) {
-            return false;
+            return null;
         }
     }
 

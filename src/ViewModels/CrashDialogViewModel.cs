@@ -33,7 +33,8 @@ public partial class CrashDialogViewModel : ObservableObject
         try {
             using HttpClient client = Services.ServiceProvider.GetRequiredService<IHttpClientFactory>().CreateClient();
             client.Timeout = timeout;
-            var report = new { version = StatisticsReporter.ProgramVersion, exception = ExceptionText, description = UserDescription };
+            // The description goes before the long exception text, so a log that shortens bodies still shows it.
+            var report = new { version = StatisticsReporter.ProgramVersion, description = UserDescription, exception = ExceptionText };
             using HttpResponseMessage response = await client.PostAsJsonAsync(new Uri(new Uri(baseUrl), "crashreport"), report);
             return response.IsSuccessStatusCode;
         }
