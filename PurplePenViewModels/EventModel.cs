@@ -25,6 +25,7 @@ public sealed class ControlPoint
     public List<TextLine> TextLines { get; set; } = new();
 
     /// <summary>How the control is named in lists and dialogs.</summary>
+    [JsonIgnore]
     public string Description => Kind switch
     {
         ControlKind.Start => MiscText.Start,
@@ -70,6 +71,7 @@ public sealed class Course
     public int? ChosenLastTeam { get; set; }
 
     /// <summary>Every control id the course uses, in its main sequence or any variation.</summary>
+    [JsonIgnore]
     public IEnumerable<int> AllControlIds => Controls.Concat(Variations.SelectMany(v => v.Controls));
 }
 
