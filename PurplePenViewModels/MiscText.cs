@@ -16,8 +16,11 @@ public static class MiscText
 
     public static string AllControls => resourceManager.GetString("AllControls", Culture)!;
     public static string AllParts => resourceManager.GetString("AllParts", Culture)!;
+    public static string BadCodeCharacters => resourceManager.GetString("BadCodeCharacters", Culture)!;
     public static string BadLoad => resourceManager.GetString("BadLoad", Culture)!;
     public static string BadScale => resourceManager.GetString("BadScale", Culture)!;
+    public static string CodeBelowFirstCode => resourceManager.GetString("CodeBelowFirstCode", Culture)!;
+    public static string CodeTooLong => resourceManager.GetString("CodeTooLong", Culture)!;
     public static string CreatePdf => resourceManager.GetString("CreatePdf", Culture)!;
     public static string CreatingFile => resourceManager.GetString("CreatingFile", Culture)!;
     public static string CtrlY => resourceManager.GetString("CtrlY", Culture)!;
@@ -29,6 +32,7 @@ public static class MiscText
     public static string DeleteMultipleControlsFromControlsCollection => resourceManager.GetString("DeleteMultipleControlsFromControlsCollection", Culture)!;
     public static string DuplicateCode => resourceManager.GetString("DuplicateCode", Culture)!;
     public static string DuplicateCourseTitle => resourceManager.GetString("DuplicateCourseTitle", Culture)!;
+    public static string EmptyTextLine => resourceManager.GetString("EmptyTextLine", Culture)!;
     public static string EnterClimb => resourceManager.GetString("EnterClimb", Culture)!;
     public static string EnterCode => resourceManager.GetString("EnterCode", Culture)!;
     public static string EnterCourseName => resourceManager.GetString("EnterCourseName", Culture)!;
@@ -53,6 +57,7 @@ public static class MiscText
     public static string Green => resourceManager.GetString("Green", Culture)!;
     public static string HelpFileNotFound => resourceManager.GetString("HelpFileNotFound", Culture)!;
     public static string ImagesMayAppearBadlyLayeredInOcad10Below => resourceManager.GetString("ImagesMayAppearBadlyLayeredInOcad10Below", Culture)!;
+    public static string InvertibleCode => resourceManager.GetString("InvertibleCode", Culture)!;
     public static string Landscape => resourceManager.GetString("Landscape", Culture)!;
     public static string LegAssignedOuterBranch => resourceManager.GetString("LegAssignedOuterBranch", Culture)!;
     public static string LegNotAssigned => resourceManager.GetString("LegNotAssigned", Culture)!;

@@ -4,10 +4,79 @@ namespace PurplePen.ViewModels;
 
 public partial class MainWindowViewModel
 {
-    [RelayCommand] private Task ChangeCodes() => Task.CompletedTask;
-    [RelayCommand] private Task CourseLoad() => Task.CompletedTask;
-    [RelayCommand] private Task CourseAppearance() => Task.CompletedTask;
-    [RelayCommand] private Task RemoveUnusedControls() => Task.CompletedTask;
-    [RelayCommand] private Task SelectVariations() => Task.CompletedTask;
-    [RelayCommand] private Task AddTextLine() => Task.CompletedTask;
+    // J5
+    [RelayCommand]
+    private async Task ChangeCodes()
+    {
+        if (Event != null)
+            await EditAsync(new ChangeAllCodesDialogViewModel(Event), vm => vm.Apply());
+    }
+
+    // J6
+    [RelayCommand]
+    private async Task CourseLoad()
+    {
+        if (Event != null)
+            await EditAsync(new CourseLoadDialogViewModel(Event), vm => vm.Apply());
+    }
+
+    // J16
+    [RelayCommand]
+    private async Task CourseAppearance()
+    {
+        if (Event != null)
+            await EditAsync(new ColorChooserDialogViewModel(Event.PurpleColor), vm => Event.PurpleColor = vm.Color);
+    }
+
+    // J11
+    [RelayCommand]
+    private async Task RemoveUnusedControls()
+    {
+        if (Event == null)
+            return;
+        var vm = new UnusedControlsViewModel(Event);
+        if (vm.UnusedItems.Count == 0)
+            await MessageBoxDialogViewModel.ShowAsync(MiscText.NoUnusedControls, MessageBoxIcon.Information);
+        else
+            await EditAsync(vm, v => v.Apply());
+    }
+
+    // J14
+    [RelayCommand]
+    private async Task SelectVariations()
+    {
+        if (CurrentCourse is { Variations.Count: > 0 } course)
+            await EditAsync(new SelectVariationsDialogViewModel(course), vm => vm.Apply());
+    }
+
+    // J13: on the selected control; an empty text is refused and the dialog shown again.
+    [RelayCommand]
+    private async Task AddTextLine()
+    {
+        if (SelectedControl == null)
+            return;
+        var vm = new AddTextLineDialogViewModel(SelectedControl.Control, CurrentCourse);
+        while (await Services.DialogService.ShowDialogAsync(vm)) {
+            if (!string.IsNullOrWhiteSpace(vm.Text)) {
+                vm.Apply();
+                EventChanged();
+                return;
+            }
+            await MessageBoxDialogViewModel.ShowAsync(MiscText.EmptyTextLine, MessageBoxIcon.Warning);
+        }
+    }
+
+    /// <summary>Shows the dialog; on OK applies its result to the event.</summary>
+    private async Task EditAsync<T>(T viewModel, Action<T> apply) where T : notnull
+    {
+        if (!await Services.DialogService.ShowDialogAsync(viewModel))
+            return;
+        apply(viewModel);
+        EventChanged();
+    }
+
+    /// <summary>The variations the banner offers: the course's chosen ones when it has chosen some (J14).</summary>
+    private static IEnumerable<Variation> ShownVariations(Course course) =>
+        course.VariationChoice == VariationChoiceMode.ChosenVariations && course.ChosenVariations.Count > 0
+            ? course.Variations.Where(v => course.ChosenVariations.Contains(v.Name)) : course.Variations;
 }

@@ -141,7 +141,7 @@ public partial class MainWindowViewModel : ObservableObject
         string? variation = Banner.CurrentVariation;
         Banner.AvailableVariations.Clear();
         if (course != null)
-            foreach (Variation v in course.Variations)
+            foreach (Variation v in ShownVariations(course))
                 Banner.AvailableVariations.Add(v.Name);
         Banner.EnableVariations = Banner.AvailableVariations.Count > 0;
         Banner.CurrentVariation = Banner.AvailableVariations.Contains(variation ?? "") ? variation : Banner.AvailableVariations.FirstOrDefault();

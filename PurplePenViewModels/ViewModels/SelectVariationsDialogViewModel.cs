@@ -12,6 +12,28 @@ public partial class VariationItem : ObservableObject
 
 public partial class SelectVariationsDialogViewModel : ObservableObject
 {
+    private readonly Course course;
+
+    public SelectVariationsDialogViewModel() : this(new Course()) { }
+
+    /// <summary>Shows the course's variations and its current choice of them.</summary>
+    public SelectVariationsDialogViewModel(Course course)
+    {
+        this.course = course;
+        foreach (Variation variation in course.Variations)
+            AvailableVariations.Add(new VariationItem(variation.Name) { IsChecked = course.ChosenVariations.Contains(variation.Name) });
+        useIndividualVariations = course.ChosenVariations.Count > 0;
+        if (course.FirstTeam is int first && course.LastTeam is int last) {
+            firstTeamNumber = first;
+            lastTeamNumber = last;
+            numberOfTeams = last - first + 1;
+            firstTeam = course.ChosenFirstTeam ?? first;
+            lastTeam = course.ChosenLastTeam ?? last;
+        }
+        selectedModeIndex = (int)course.VariationChoice;
+        UpdateShown();
+    }
+
     // 0: all variations, 1: chosen variations, 2: by relay team.
     [ObservableProperty] private int selectedModeIndex;
     [ObservableProperty] private bool showSeparateVariationsLabel;
@@ -28,4 +50,34 @@ public partial class SelectVariationsDialogViewModel : ObservableObject
     [ObservableProperty] private decimal? lastTeam;
     [ObservableProperty] private decimal firstTeamNumber;
     [ObservableProperty] private decimal lastTeamNumber;
+
+    private bool HasTeams => course.FirstTeam != null && course.LastTeam != null;
+
+    partial void OnSelectedModeIndexChanged(int value) => UpdateShown();
+    partial void OnUseIndividualVariationsChanged(bool value) => UpdateShown();
+
+    /// <summary>Shows the label and panel of the chosen mode; by team needs the course's team numbers.</summary>
+    private void UpdateShown()
+    {
+        ShowAllVariationsLabel = SelectedModeIndex == 0;
+        ShowSeparateVariationsLabel = ShowVariationPanel = SelectedModeIndex == 1;
+        ShowIndividualVariationList = ShowVariationPanel && UseIndividualVariations;
+        ShowByLegLabel = ShowTeamPanel = SelectedModeIndex == 2 && HasTeams;
+        ShowByLegNotAvailableLabel = SelectedModeIndex == 2 && !HasTeams;
+    }
+
+    /// <summary>Keeps the choice on the course; the team range is limited to the course's team numbers.</summary>
+    internal void Apply()
+    {
+        var mode = (VariationChoiceMode)SelectedModeIndex;
+        if (mode == VariationChoiceMode.ByTeam && !HasTeams)
+            mode = VariationChoiceMode.AllVariations;
+        course.VariationChoice = mode;
+        course.ChosenVariations = mode == VariationChoiceMode.ChosenVariations && UseIndividualVariations
+            ? AvailableVariations.Where(v => v.IsChecked).Select(v => v.CodeString).ToList() : new();
+        decimal first = Math.Clamp(FirstTeam ?? FirstTeamNumber, FirstTeamNumber, LastTeamNumber);
+        decimal last = Math.Clamp(LastTeam ?? LastTeamNumber, first, LastTeamNumber);
+        course.ChosenFirstTeam = mode == VariationChoiceMode.ByTeam ? (int)first : null;
+        course.ChosenLastTeam = mode == VariationChoiceMode.ByTeam ? (int)last : null;
+    }
 }
