@@ -49,12 +49,13 @@ public class DialogService : IDialogService
         return window;
     }
 
-    /// <summary>The active window, else the main window.</summary>
+    /// <summary>The active window, else the newest visible one, else the main window.</summary>
     public static Window? ActiveWindow()
     {
         if (Application.Current?.ApplicationLifetime is not IClassicDesktopStyleApplicationLifetime desktop)
             return null;
-        return desktop.Windows.FirstOrDefault(w => w.IsActive) ?? desktop.MainWindow;
+        // Without a window manager no window may be marked active: then the newest open window.
+        return desktop.Windows.FirstOrDefault(w => w.IsActive) ?? desktop.Windows.LastOrDefault(w => w.IsVisible) ?? desktop.MainWindow;
     }
 
     async Task<bool> IDialogService.ShowDialogAsync(object viewModel)

@@ -110,6 +110,8 @@ public partial class MainWindowViewModel : ObservableObject
     private void RefreshCourses()
     {
         int? selectedId = SelectedCourse?.Course?.Id;
+        // Clearing the course list clears the selections through the bindings; both are restored below.
+        int? selectedControlId = SelectedControl?.Control.Id;
         bool wasAll = SelectedCourse != null && SelectedCourse.Course == null;
         Courses.Clear();
         if (Event != null) {
@@ -122,6 +124,7 @@ public partial class MainWindowViewModel : ObservableObject
         UpdateTitle();
         UpdateBanner();
         UpdateShownControls();
+        SelectedControl = ShownControls.FirstOrDefault(c => c.Control.Id == selectedControlId);
     }
 
     partial void OnSelectedCourseChanged(CourseItem? value)
