@@ -108,6 +108,8 @@ public sealed class EventModel
     public string DescriptionLanguage { get; set; } = "en";
     /// <summary>Customized symbol texts: symbol id to (language to text).</summary>
     public Dictionary<string, Dictionary<string, string>> CustomSymbolTexts { get; set; } = new();
+    /// <summary>Symbols shown in the symbol key: symbol id to the name the key gives it.</summary>
+    public Dictionary<string, string> CustomSymbolKey { get; set; } = new();
     public List<ControlPoint> Controls { get; set; } = new();
     public List<Course> Courses { get; set; } = new();
 

@@ -25,6 +25,7 @@ public class DialogService : IDialogService
         [typeof(ColorChooserDialogViewModel)] = () => new ColorChooserDialog(),
         [typeof(CourseLoadDialogViewModel)] = () => new CourseLoadDialog(),
         [typeof(CustomSymbolTextDialogViewModel)] = () => new CustomSymbolTextDialog(),
+        [typeof(EnterSymbolTextDialogViewModel)] = () => new EnterSymbolTextDialog(),
         [typeof(EventFileDialogViewModel)] = () => new EventFileDialog(),
         [typeof(LicenseDialogViewModel)] = () => new LicenseDialog(),
         [typeof(MoveAllControlsViewModel)] = () => new MoveAllControlsDialog(),

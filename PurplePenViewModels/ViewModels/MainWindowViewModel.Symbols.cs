@@ -4,5 +4,10 @@ namespace PurplePen.ViewModels;
 
 public partial class MainWindowViewModel
 {
-    [RelayCommand] private Task CustomizeDescriptions() => Task.CompletedTask;
+    [RelayCommand]
+    private async Task CustomizeDescriptions()
+    {
+        if (Event != null && await Services.DialogService.ShowDialogAsync(new CustomSymbolTextDialogViewModel(Event)))
+            EventChanged();
+    }
 }
