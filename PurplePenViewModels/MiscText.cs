@@ -18,6 +18,7 @@ public static class MiscText
     public static string AllParts => resourceManager.GetString("AllParts", Culture)!;
     public static string BadLoad => resourceManager.GetString("BadLoad", Culture)!;
     public static string BadScale => resourceManager.GetString("BadScale", Culture)!;
+    public static string ControlForMoveAllControls => resourceManager.GetString("ControlForMoveAllControls", Culture)!;
     public static string CreatePdf => resourceManager.GetString("CreatePdf", Culture)!;
     public static string CreatingFile => resourceManager.GetString("CreatingFile", Culture)!;
     public static string CtrlY => resourceManager.GetString("CtrlY", Culture)!;
@@ -74,6 +75,7 @@ public static class MiscText
     public static string Margins_All => resourceManager.GetString("Margins_All", Culture)!;
     public static string Margins_LRTB => resourceManager.GetString("Margins_LRTB", Culture)!;
     public static string MissingMapFile => resourceManager.GetString("MissingMapFile", Culture)!;
+    public static string NewLocationForMoveAllControls => resourceManager.GetString("NewLocationForMoveAllControls", Culture)!;
     public static string NewerVersionAvailable => resourceManager.GetString("NewerVersionAvailable", Culture)!;
     public static string NextButtonText => resourceManager.GetString("NextButtonText", Culture)!;
     public static string NoCoursesSelected => resourceManager.GetString("NoCoursesSelected", Culture)!;

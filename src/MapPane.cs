@@ -13,7 +13,8 @@ namespace AvPurplePen;
 
 /// <summary>
 /// A plain stand-in for the map renderer: the map picture (when the map is a bitmap), the shown
-/// controls as circles with their codes; a click selects a control.
+/// controls as circles with their codes; a click selects a control, a drag moves it. While Move All Controls
+/// picks its points, clicks go to the view model instead and Escape cancels.
 /// </summary>
 public class MapPane : Control
 {
@@ -23,6 +24,10 @@ public class MapPane : Control
     private string? mapBitmapFile;
     // Map millimetres of the top-left corner, and screen pixels per map millimetre.
     private double originX, originY, zoom = 1;
+    // The control being dragged; where the press was (pixels); from the pointer to its centre, and its new centre (map mm).
+    private ControlPoint? dragged;
+    private Point pressScreen, grabOffset, dropMap;
+    private bool dragMoved;
 
     public MainWindowViewModel? ViewModel
     {
@@ -30,8 +35,14 @@ public class MapPane : Control
         set
         {
             viewModel = value;
-            if (viewModel != null)
+            if (viewModel != null) {
                 viewModel.MapChanged += InvalidateVisual;
+                // Escape must reach the pane while it picks.
+                viewModel.PropertyChanged += (_, e) => {
+                    if (e.PropertyName == nameof(MainWindowViewModel.IsPicking) && viewModel.IsPicking)
+                        Focus();
+                };
+            }
             InvalidateVisual();
         }
     }
@@ -94,13 +105,54 @@ public class MapPane : Control
                 FlowDirection.LeftToRight, Typeface.Default, Math.Max(11, 3 * zoom), brush);
             context.DrawText(text, center + new Point(CircleRadiusMm * zoom + 2, -CircleRadiusMm * zoom - text.Height / 2));
         }
+        if (dragged != null && dragMoved)
+            context.DrawEllipse(null, selectedPen, ToScreen(dropMap.X, dropMap.Y), CircleRadiusMm * zoom, CircleRadiusMm * zoom);
     }
 
     protected override void OnPointerPressed(PointerPressedEventArgs e)
     {
         base.OnPointerPressed(e);
         Point map = ToMap(e.GetPosition(this));
-        viewModel?.SelectControlAt(map.X, map.Y, HitRadiusMm);
+        if (viewModel?.IsPicking == true)
+            viewModel.PickAt(map.X, map.Y, HitRadiusMm);
+        else {
+            viewModel?.SelectControlAt(map.X, map.Y, HitRadiusMm);
+            // A left press on a control may start dragging it.
+            dragged = e.GetCurrentPoint(this).Properties.IsLeftButtonPressed ? viewModel?.SelectedControl?.Control : null;
+            if (dragged != null)
+                (pressScreen, grabOffset, dragMoved) = (e.GetPosition(this), new Point(dragged.X - map.X, dragged.Y - map.Y), false);
+        }
         Focus();
+    }
+
+    protected override void OnPointerMoved(PointerEventArgs e)
+    {
+        base.OnPointerMoved(e);
+        if (dragged == null)
+            return;
+        Point p = e.GetPosition(this);
+        // A few pixels of jitter while clicking is no drag.
+        dragMoved |= Math.Abs(p.X - pressScreen.X) + Math.Abs(p.Y - pressScreen.Y) > 4;
+        dropMap = ToMap(p) + grabOffset;
+        InvalidateVisual();
+    }
+
+    protected override async void OnPointerReleased(PointerReleasedEventArgs e)
+    {
+        base.OnPointerReleased(e);
+        ControlPoint? control = dragged;
+        dragged = null;
+        InvalidateVisual();
+        if (control != null && dragMoved && viewModel != null)
+            await viewModel.MoveControlAsync(control, dropMap.X, dropMap.Y);
+    }
+
+    protected override void OnKeyDown(KeyEventArgs e)
+    {
+        base.OnKeyDown(e);
+        if (e.Key == Key.Escape && viewModel?.IsPicking == true) {
+            viewModel.CancelPicking();
+            e.Handled = true;
+        }
     }
 }

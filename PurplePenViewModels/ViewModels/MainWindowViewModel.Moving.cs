@@ -1,8 +1,109 @@
+using System.Globalization;
 using CommunityToolkit.Mvvm.Input;
 
 namespace PurplePen.ViewModels;
 
+// J9 Move All Controls (picked on the map pane) and J10 dropping a dragged control.
 public partial class MainWindowViewModel
 {
-    [RelayCommand] private Task MoveAllControls() => Task.CompletedTask;
+    // The chosen transform while the map pane picks its points, else null.
+    private MoveAllControlsViewModel? moveAllChoice;
+    // Picked so far: a control's place, its new place, and for scale/rotate a second pair.
+    private readonly List<(double X, double Y)> picks = new();
+    private string statusBeforePicking = "";
+
+    /// <summary>True while Move All Controls waits for clicks on the map pane.</summary>
+    public bool IsPicking => moveAllChoice != null;
+
+    [RelayCommand]
+    private async Task MoveAllControls()
+    {
+        var vm = new MoveAllControlsViewModel();
+        if (Event == null || !await Services.DialogService.ShowDialogAsync(vm))
+            return;
+        if (!IsPicking)
+            statusBeforePicking = StatusText;
+        moveAllChoice = vm;
+        picks.Clear();
+        StatusText = MiscText.ControlForMoveAllControls;
+        OnPropertyChanged(nameof(IsPicking));
+    }
+
+    /// <summary>A click on the map while picking: alternately a control (its centre counts) and its new place.</summary>
+    public void PickAt(double x, double y, double radius)
+    {
+        if (moveAllChoice == null || Event == null)
+            return;
+        if (picks.Count % 2 == 0) {
+            SelectControlAt(x, y, radius);
+            // A second pair on the first control's place would define no scale or angle.
+            if (SelectedControl is not { } hit || picks.Count == 2 && (hit.Control.X, hit.Control.Y) == picks[0])
+                return;
+            (x, y) = (hit.Control.X, hit.Control.Y);
+        }
+        picks.Add((x, y));
+        if (picks.Count < (moveAllChoice.IsMove ? 2 : 4)) {
+            StatusText = picks.Count % 2 == 0 ? MiscText.ControlForMoveAllControls : MiscText.NewLocationForMoveAllControls;
+            return;
+        }
+        SimilarityTransform transform = moveAllChoice.IsMove ? SimilarityTransform.Translation(picks[0], picks[1])
+            : SimilarityTransform.FromPairs(picks[0], picks[1], picks[2], picks[3], !moveAllChoice.IsMoveRotate, !moveAllChoice.IsMoveScale);
+        foreach (ControlPoint control in Event.Controls)
+            (control.X, control.Y) = transform.Apply(control.X, control.Y);
+        CancelPicking();
+        EventChanged();
+    }
+
+    public void CancelPicking()
+    {
+        if (moveAllChoice == null)
+            return;
+        moveAllChoice = null;
+        StatusText = statusBeforePicking;
+        OnPropertyChanged(nameof(IsPicking));
+    }
+
+    /// <summary>
+    /// Puts a dragged control at its new place. When other courses use it too, asks whether to move it for all of
+    /// them or to put a new control there for the shown course only; with "All controls" shown it just moves.
+    /// </summary>
+    public async Task MoveControlAsync(ControlPoint control, double x, double y)
+    {
+        Course? course = CurrentCourse;
+        if (Event == null)
+            return;
+        List<string> others = Event.CoursesUsing(control.Id).Where(c => c != course).Select(c => c.Name).ToList();
+        if (course != null && others.Count > 0) {
+            var vm = new MoveControlChoiceDialogViewModel { Code = control.Description, CourseList = string.Join(", ", others) };
+            // The dialog sets Choice for every way it closes; its result only separates Cancel.
+            await Services.DialogService.ShowDialogAsync(vm);
+            if (vm.Choice == MoveControlChoice.Cancel)
+                return;
+            if (vm.Choice == MoveControlChoice.AddAtNewPosition) {
+                var added = new ControlPoint { Id = Event.NextControlId(), Kind = control.Kind, Code = control.Code == null ? null : NextFreeCode(), X = x, Y = y };
+                Event.Controls.Add(added);
+                foreach (List<int> sequence in course.Variations.Select(v => v.Controls).Prepend(course.Controls))
+                    for (int i = 0; i < sequence.Count; i++)
+                        if (sequence[i] == control.Id)
+                            sequence[i] = added.Id;
+                // This course's own text lines go with the control it now uses.
+                foreach (CourseTextLine line in course.TextLines.Where(l => l.ControlId == control.Id))
+                    line.ControlId = added.Id;
+                EventChanged();
+                SelectedControl = ShownControls.FirstOrDefault(c => c.Control == added);
+                return;
+            }
+        }
+        (control.X, control.Y) = (x, y);
+        EventChanged();
+    }
+
+    /// <summary>The first number from the event's first code that no control has as its code.</summary>
+    private string NextFreeCode()
+    {
+        int code = Event!.FirstCode;
+        while (Event.Controls.Any(c => c.Code == code.ToString(CultureInfo.InvariantCulture)))
+            code++;
+        return code.ToString(CultureInfo.InvariantCulture);
+    }
 }

@@ -1,0 +1,149 @@
+using Avalonia;
+using Avalonia.Controls;
+using Avalonia.Headless;
+using Avalonia.Headless.XUnit;
+using Avalonia.Input;
+using Avalonia.Threading;
+using AvPurplePen;
+using Microsoft.Extensions.DependencyInjection;
+using PurplePen.ViewModels;
+
+namespace PurplePen.Tests;
+
+// J9 Move All Controls and J10 dragging a control, on the test event.
+public class MovingTests
+{
+    /// <summary>While in use, answers the dialogs shown through Services.DialogService as the user would.</summary>
+    private sealed class FakeDialogs : IDialogService, IDisposable
+    {
+        private readonly IServiceProvider previous = Services.ServiceProvider;
+        private readonly Func<object, bool> answer;
+
+        public FakeDialogs(Func<object, bool> answer)
+        {
+            this.answer = answer;
+            Services.RegisterServiceProvider(new ServiceCollection().AddSingleton<IDialogService>(this).BuildServiceProvider());
+        }
+
+        public Task<bool> ShowDialogAsync(object viewModel) => Task.FromResult(answer(viewModel));
+        public Task<string?> ShowOpenFileDialogAsync(string title, string filter) => throw new NotSupportedException();
+        public void Dispose() => Services.RegisterServiceProvider(previous);
+    }
+
+    private static MainWindowViewModel Open(string course)
+    {
+        var vm = new MainWindowViewModel();
+        Assert.Null(vm.OpenFile(TestApp.CopyOfData("TestEvent.json")));
+        vm.SelectedCourse = vm.Courses.First(c => c.Name == course);
+        return vm;
+    }
+
+    // Control 31 (40,70) is picked to (50,80), control 32 (60,40) to (110,120): that line turns 90° and doubles.
+    // Control 33 at (90,30) follows by the chosen kind.
+    [AvaloniaTheory]
+    [InlineData(0, 100, 40)]
+    [InlineData(1, 150, 0)]
+    [InlineData(2, 90, 130)]
+    [InlineData(3, 130, 180)]
+    public async Task MoveAllControlsTransformsEveryControl(int kind, double x33, double y33)
+    {
+        MainWindowViewModel vm = Open(MiscText.AllControls);
+        using var dialogs = new FakeDialogs(dialog => {
+            var choice = (MoveAllControlsViewModel)dialog;
+            choice.IsMoveRotateScale = kind == 3;
+            choice.IsMoveRotate = kind == 2;
+            choice.IsMoveScale = kind == 1;
+            Assert.Equal(kind == 0, choice.IsMove);
+            return true;
+        });
+        await vm.MoveAllControlsCommand.ExecuteAsync(null);
+        Assert.True(vm.IsPicking);
+        Assert.Equal(MiscText.ControlForMoveAllControls, vm.StatusText);
+        vm.PickAt(0, 0, 4);   // no control there: still asks for a control
+        vm.PickAt(41, 71, 4);
+        Assert.Equal(MiscText.NewLocationForMoveAllControls, vm.StatusText);
+        vm.PickAt(50, 80, 4);
+        if (kind != 0) {
+            vm.PickAt(50, 80, 4);   // control 31's old place again: no second pair
+            vm.PickAt(60, 40, 4);
+            vm.PickAt(110, 120, 4);
+        }
+        Assert.False(vm.IsPicking);
+        Assert.True(vm.IsDirty);
+        ControlPoint c33 = vm.Event!.FindControl(4)!;
+        Assert.Equal(x33, c33.X, 6);
+        Assert.Equal(y33, c33.Y, 6);
+        if (kind == 3)
+            Assert.Equal((110.0, 120.0), (Math.Round(vm.Event.FindControl(3)!.X, 6), Math.Round(vm.Event.FindControl(3)!.Y, 6)));
+    }
+
+    // Control 32 (id 3) is in Relay (main and variation AC), Short and Long.
+    [AvaloniaTheory]
+    [InlineData(MoveControlChoice.MoveToNewPosition)]
+    [InlineData(MoveControlChoice.AddAtNewPosition)]
+    [InlineData(MoveControlChoice.Cancel)]
+    public async Task DraggingASharedControlAsksWhatToDo(MoveControlChoice choice)
+    {
+        MainWindowViewModel vm = Open("Relay");
+        EventModel ev = vm.Event!;
+        MoveControlChoiceDialogViewModel? asked = null;
+        using var dialogs = new FakeDialogs(dialog => {
+            asked = (MoveControlChoiceDialogViewModel)dialog;
+            asked.Choice = choice;
+            return choice != MoveControlChoice.Cancel;
+        });
+        await vm.MoveControlAsync(ev.FindControl(3)!, 80, 60);
+
+        Assert.Equal(("32", "Short, Long", choice), (asked?.Code, asked?.CourseList, asked?.Choice));
+        ControlPoint c32 = ev.FindControl(3)!;
+        Course relay = ev.Courses[1];
+        Assert.Equal(choice == MoveControlChoice.MoveToNewPosition ? (80.0, 60.0) : (60.0, 40.0), (c32.X, c32.Y));
+        Assert.Equal(choice != MoveControlChoice.Cancel, vm.IsDirty);
+        if (choice == MoveControlChoice.AddAtNewPosition) {
+            ControlPoint added = ev.Controls[^1];
+            Assert.Equal((11, "39", 80.0, 60.0), (added.Id, added.Code, added.X, added.Y));
+            Assert.Equal(new[] { 1, 2, 11, 4, 8, 9 }, relay.Controls);
+            Assert.Equal(new[] { 1, 2, 11, 4, 8, 9 }, relay.Variations[0].Controls);
+            Assert.Contains(3, ev.Courses[0].Controls);
+            Assert.Same(added, vm.SelectedControl?.Control);
+        }
+        else
+            Assert.Equal(10, ev.Controls.Count);
+    }
+
+    [AvaloniaFact]
+    public void DraggingAnUnsharedControlOnThePaneMovesItAndEscapeCancelsPicking()
+    {
+        var window = new MainWindow();
+        window.Show();
+        MainWindowViewModel vm = window.ViewModel;
+        Assert.Null(vm.OpenFile(TestApp.CopyOfData("TestEvent.json")));
+        vm.SelectedCourse = vm.Courses.First(c => c.Name == "Long");
+        MapPane pane = window.FindControl<MapPane>("mapPane")!;
+        // The pane fits the map to its size when it renders.
+        Dispatcher.UIThread.RunJobs();
+        AvaloniaHeadlessPlatform.ForceRenderTimerTick();
+        ControlPoint c35 = vm.Event!.FindControl(6)!;   // the map exchange, only in Long
+        Point from = pane.TranslatePoint(pane.ToScreen(c35.X, c35.Y), window)!.Value;
+        Point to = from + new Point(40, 30);
+        Point expected = pane.ToMap(pane.ToScreen(c35.X, c35.Y) + new Point(40, 30));
+        var asked = new List<object>();
+        using var dialogs = new FakeDialogs(dialog => { asked.Add(dialog); return true; });
+        window.MouseDown(from, MouseButton.Left);
+        window.MouseMove(from + new Point(20, 15));
+        window.MouseMove(to);
+        window.MouseUp(to, MouseButton.Left);
+        Dispatcher.UIThread.RunJobs();
+        Assert.Equal(expected.X, c35.X, 9);
+        Assert.Equal(expected.Y, c35.Y, 9);
+        Assert.Empty(asked);
+        Assert.True(vm.IsDirty);
+        Assert.Contains(vm.ShownControls, c => c.Control == c35);
+
+        _ = vm.MoveAllControlsCommand.ExecuteAsync(null);
+        Assert.True(vm.IsPicking);
+        window.KeyPress(Key.Escape, RawInputModifiers.None, PhysicalKey.Escape, null);
+        Assert.False(vm.IsPicking);
+        Assert.Equal(UIText.StatusBarText_DefaultStatus, vm.StatusText);
+    }
+}
