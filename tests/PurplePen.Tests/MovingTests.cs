@@ -13,23 +13,6 @@ namespace PurplePen.Tests;
 // J9 Move All Controls and J10 dragging a control, on the test event.
 public class MovingTests
 {
-    /// <summary>While in use, answers the dialogs shown through Services.DialogService as the user would.</summary>
-    private sealed class FakeDialogs : IDialogService, IDisposable
-    {
-        private readonly IServiceProvider previous = Services.ServiceProvider;
-        private readonly Func<object, bool> answer;
-
-        public FakeDialogs(Func<object, bool> answer)
-        {
-            this.answer = answer;
-            Services.RegisterServiceProvider(new ServiceCollection().AddSingleton<IDialogService>(this).BuildServiceProvider());
-        }
-
-        public Task<bool> ShowDialogAsync(object viewModel) => Task.FromResult(answer(viewModel));
-        public Task<string?> ShowOpenFileDialogAsync(string title, string filter) => throw new NotSupportedException();
-        public void Dispose() => Services.RegisterServiceProvider(previous);
-    }
-
     private static MainWindowViewModel Open(string course)
     {
         var vm = new MainWindowViewModel();
@@ -48,7 +31,7 @@ public class MovingTests
     public async Task MoveAllControlsTransformsEveryControl(int kind, double x33, double y33)
     {
         MainWindowViewModel vm = Open(MiscText.AllControls);
-        using var dialogs = new FakeDialogs(dialog => {
+        using var dialogs = TestApp.AnswerDialogs(dialog => {
             var choice = (MoveAllControlsViewModel)dialog;
             choice.IsMoveRotateScale = kind == 3;
             choice.IsMoveRotate = kind == 2;
@@ -87,7 +70,7 @@ public class MovingTests
         MainWindowViewModel vm = Open("Relay");
         EventModel ev = vm.Event!;
         MoveControlChoiceDialogViewModel? asked = null;
-        using var dialogs = new FakeDialogs(dialog => {
+        using var dialogs = TestApp.AnswerDialogs(dialog => {
             asked = (MoveControlChoiceDialogViewModel)dialog;
             asked.Choice = choice;
             return choice != MoveControlChoice.Cancel;
@@ -128,7 +111,7 @@ public class MovingTests
         Point to = from + new Point(40, 30);
         Point expected = pane.ToMap(pane.ToScreen(c35.X, c35.Y) + new Point(40, 30));
         var asked = new List<object>();
-        using var dialogs = new FakeDialogs(dialog => { asked.Add(dialog); return true; });
+        using var dialogs = TestApp.AnswerDialogs(dialog => { asked.Add(dialog); return true; });
         window.MouseDown(from, MouseButton.Left);
         window.MouseMove(from + new Point(20, 15));
         window.MouseMove(to);
