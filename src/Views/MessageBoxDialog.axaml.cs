@@ -14,7 +14,7 @@ public partial class MessageBoxDialog : Window
         DataContextChanged += (_, _) => {
             if (DataContext is MessageBoxDialogViewModel vm)
                 iconText.Text = vm.Icon switch {
-                    MessageBoxIcon.Error => "⛔",
+                    MessageBoxIcon.Error => "✖",
                     MessageBoxIcon.Warning => "⚠",
                     MessageBoxIcon.Question => "?",
                     MessageBoxIcon.Information => "ℹ",
