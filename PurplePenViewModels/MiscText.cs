@@ -16,8 +16,12 @@ public static class MiscText
 
     public static string AllControls => resourceManager.GetString("AllControls", Culture)!;
     public static string AllParts => resourceManager.GetString("AllParts", Culture)!;
+    public static string BadCodeCharacters => resourceManager.GetString("BadCodeCharacters", Culture)!;
     public static string BadLoad => resourceManager.GetString("BadLoad", Culture)!;
     public static string BadScale => resourceManager.GetString("BadScale", Culture)!;
+    public static string CodeBelowFirstCode => resourceManager.GetString("CodeBelowFirstCode", Culture)!;
+    public static string CodeTooLong => resourceManager.GetString("CodeTooLong", Culture)!;
+    public static string ControlForMoveAllControls => resourceManager.GetString("ControlForMoveAllControls", Culture)!;
     public static string CreatePdf => resourceManager.GetString("CreatePdf", Culture)!;
     public static string CreatingFile => resourceManager.GetString("CreatingFile", Culture)!;
     public static string CtrlY => resourceManager.GetString("CtrlY", Culture)!;
@@ -32,6 +36,7 @@ public static class MiscText
     public static string Downloading => resourceManager.GetString("Downloading", Culture)!;
     public static string DuplicateCode => resourceManager.GetString("DuplicateCode", Culture)!;
     public static string DuplicateCourseTitle => resourceManager.GetString("DuplicateCourseTitle", Culture)!;
+    public static string EmptyTextLine => resourceManager.GetString("EmptyTextLine", Culture)!;
     public static string EnterClimb => resourceManager.GetString("EnterClimb", Culture)!;
     public static string EnterCode => resourceManager.GetString("EnterCode", Culture)!;
     public static string EnterCourseName => resourceManager.GetString("EnterCourseName", Culture)!;
@@ -56,6 +61,7 @@ public static class MiscText
     public static string Green => resourceManager.GetString("Green", Culture)!;
     public static string HelpFileNotFound => resourceManager.GetString("HelpFileNotFound", Culture)!;
     public static string ImagesMayAppearBadlyLayeredInOcad10Below => resourceManager.GetString("ImagesMayAppearBadlyLayeredInOcad10Below", Culture)!;
+    public static string InvertibleCode => resourceManager.GetString("InvertibleCode", Culture)!;
     public static string Landscape => resourceManager.GetString("Landscape", Culture)!;
     public static string LegAssignedOuterBranch => resourceManager.GetString("LegAssignedOuterBranch", Culture)!;
     public static string LegNotAssigned => resourceManager.GetString("LegNotAssigned", Culture)!;
@@ -77,6 +83,7 @@ public static class MiscText
     public static string Margins_All => resourceManager.GetString("Margins_All", Culture)!;
     public static string Margins_LRTB => resourceManager.GetString("Margins_LRTB", Culture)!;
     public static string MissingMapFile => resourceManager.GetString("MissingMapFile", Culture)!;
+    public static string NewLocationForMoveAllControls => resourceManager.GetString("NewLocationForMoveAllControls", Culture)!;
     public static string NewVersionAvailable => resourceManager.GetString("NewVersionAvailable", Culture)!;
     public static string NewerVersionAvailable => resourceManager.GetString("NewerVersionAvailable", Culture)!;
     public static string NextButtonText => resourceManager.GetString("NextButtonText", Culture)!;
