@@ -18,6 +18,8 @@ public static class MiscText
     public static string AllParts => resourceManager.GetString("AllParts", Culture)!;
     public static string BadLoad => resourceManager.GetString("BadLoad", Culture)!;
     public static string BadScale => resourceManager.GetString("BadScale", Culture)!;
+    public static string CannotLoadFile => resourceManager.GetString("CannotLoadFile", Culture)!;
+    public static string ChooseMapFile => resourceManager.GetString("ChooseMapFile", Culture)!;
     public static string CreatePdf => resourceManager.GetString("CreatePdf", Culture)!;
     public static string CreatingFile => resourceManager.GetString("CreatingFile", Culture)!;
     public static string CtrlY => resourceManager.GetString("CtrlY", Culture)!;
@@ -68,6 +70,7 @@ public static class MiscText
     public static string MapExchange_Short => resourceManager.GetString("MapExchange_Short", Culture)!;
     public static string MapFileChanged => resourceManager.GetString("MapFileChanged", Culture)!;
     public static string MapFileDeleted => resourceManager.GetString("MapFileDeleted", Culture)!;
+    public static string MapFileFilter => resourceManager.GetString("MapFileFilter", Culture)!;
     public static string MapIssue_Long => resourceManager.GetString("MapIssue_Long", Culture)!;
     public static string MapIssue_Medium => resourceManager.GetString("MapIssue_Medium", Culture)!;
     public static string MapIssue_Short => resourceManager.GetString("MapIssue_Short", Culture)!;

@@ -8,6 +8,9 @@ public interface IDialogService
 
     /// <summary>Asks for a file to open; null when cancelled. Filter is "Name|*.ext;*.ext2|…".</summary>
     Task<string?> ShowOpenFileDialogAsync(string title, string filter);
+
+    /// <summary>Warns that the map names fonts this machine lacks; true when the user asks not to be warned again.</summary>
+    Task<bool> ShowMissingFontsAsync(string mapName, IReadOnlyList<string> missingFonts);
 }
 
 /// <summary>Opens a web page with the desktop's URL opener.</summary>

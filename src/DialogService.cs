@@ -90,4 +90,12 @@ public class DialogService : IDialogService
         });
         return files.Count > 0 ? files[0].TryGetLocalPath() : null;
     }
+
+    // The missing-fonts view model lives in this assembly, so the view-model layer asks through here.
+    public async Task<bool> ShowMissingFontsAsync(string mapName, IReadOnlyList<string> missingFonts)
+    {
+        var viewModel = new ViewModels.Dialogs.MissingFontsViewModel { MissingFontsMapName = mapName, MissingFontList = missingFonts };
+        await ((IDialogService)this).ShowDialogAsync(viewModel);
+        return viewModel.IgnoreMissingFonts;
+    }
 }

@@ -4,6 +4,34 @@ namespace PurplePen.ViewModels;
 
 public partial class MainWindowViewModel
 {
-    [RelayCommand] private Task NewEvent() => Task.CompletedTask;
-    [RelayCommand] private Task PageSetup() => Task.CompletedTask;
+    // J2: File > New Event; the wizard writes the event file, which is then opened here.
+    [RelayCommand]
+    private async Task NewEvent()
+    {
+        if (!await ConfirmCloseAsync())
+            return;
+        var wizard = new NewEventWizardViewModel {
+            DirectoryName = FileName != null ? EventFolder : Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments),
+        };
+        if (!await Services.DialogService.ShowDialogAsync(wizard) || wizard.CreatedFileName == null)
+            return;
+        string? error = OpenFile(wizard.CreatedFileName);
+        if (error != null)
+            await MessageBoxDialogViewModel.ShowAsync(string.Format(MiscText.CannotLoadFile, wizard.CreatedFileName, error), MessageBoxIcon.Error);
+        else if (wizard.MapFilePage.MapInfo is { } info)
+            await WarnMissingFontsAsync(info);
+    }
+
+    // J4: File > Page Setup.
+    [RelayCommand]
+    private async Task PageSetup()
+    {
+        if (Event == null)
+            return;
+        var vm = PageSetupDialogViewModel.FromEvent(Event);
+        if (!await Services.DialogService.ShowDialogAsync(vm))
+            return;
+        vm.ApplyTo(Event);
+        EventChanged();
+    }
 }

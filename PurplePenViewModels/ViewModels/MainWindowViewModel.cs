@@ -39,8 +39,9 @@ public partial class MainWindowViewModel : ObservableObject
 
     private static readonly string[] bitmapExtensions = { ".png", ".jpg", ".jpeg", ".bmp", ".gif", ".tif", ".tiff" };
 
-    /// <summary>The picture the map pane shows: the map file when it is a bitmap, else null.</summary>
-    public string? MapBitmapFile => Event != null && bitmapExtensions.Contains(Path.GetExtension(Event.MapFile).ToLowerInvariant())
+    /// <summary>The picture the map pane shows: the map file when it is a bitmap, its converted bitmap when a PDF, else null.</summary>
+    public string? MapBitmapFile => Event != null && MapFileChecker.IsPdf(Event.MapFile) ? MapFileChecker.PdfBitmapFile(Event.MapFile, Path.GetDirectoryName(FileName) ?? "")
+        : Event != null && bitmapExtensions.Contains(Path.GetExtension(Event.MapFile).ToLowerInvariant())
         ? Path.Combine(Path.GetDirectoryName(FileName) ?? "", Event.MapFile) : null;
 
     /// <summary>The course shown, or null when "All controls" (or nothing) is shown.</summary>
