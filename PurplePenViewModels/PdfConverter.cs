@@ -34,7 +34,7 @@ public static class PdfConverter
     {
         string? converter = ConverterPath();
         if (converter == null)
-            return MiscText.PdfConverterNotFound;
+            return MiscText.PdfConverterNotFound + Environment.NewLine + (UserSettings.Current.PdfConverterPath is { Length: > 0 } setting ? setting : "pdftoppm");
         var start = new ProcessStartInfo(converter) { RedirectStandardError = true, RedirectStandardOutput = true, UseShellExecute = false, CreateNoWindow = true };
         // -singlefile writes <prefix>.png without a page number.
         foreach (string arg in new[] { "-png", "-r", Dpi.ToString(System.Globalization.CultureInfo.InvariantCulture), "-f", "1", "-l", "1", "-singlefile", pdfFile, Path.ChangeExtension(pngFile, null) })

@@ -58,7 +58,12 @@ public partial class NewEventWizardViewModel : ObservableObject
     {
         // Any input change may make the current page valid or invalid.
         PropertyChanged += (_, e) => { if (e.PropertyName is not (nameof(CanProceed) or nameof(CanGoBack))) Update(); };
-        MapFilePage.PropertyChanged += (_, _) => Update();
+        MapFilePage.PropertyChanged += (_, e) => {
+            // A bitmap that knows its resolution fills in the bitmap scale page.
+            if (e.PropertyName == nameof(MapFilePage.MapInfo) && MapFilePage.MapInfo?.Dpi is float dpi)
+                DpiText = dpi.ToString(CultureInfo.CurrentCulture);
+            Update();
+        };
         PrintScalePage.PropertyChanged += (_, _) => Update();
         PaperSize.PropertyChanged += (_, _) => Update();
     }

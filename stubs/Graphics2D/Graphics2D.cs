@@ -66,7 +66,9 @@ public sealed class SkiaBitmapGraphicsLoader : IGraphicsBitmapLoader
     public IGraphicsBitmap LoadBitmap(string fileName)
     {
         byte[] bytes = File.ReadAllBytes(fileName);
-        SKBitmap bitmap = SKBitmap.Decode(bytes) ?? throw new InvalidDataException(fileName);
+        // SKBitmap.Decode throws ArgumentNullException when no codec knows the data, so ask for the codec first.
+        using SKCodec codec = SKCodec.Create(new SKMemoryStream(bytes)) ?? throw new InvalidDataException(fileName);
+        SKBitmap bitmap = SKBitmap.Decode(codec) ?? throw new InvalidDataException(fileName);
         return new SkiaGraphicsBitmap(bitmap, PngDpi(bytes));
     }
 
