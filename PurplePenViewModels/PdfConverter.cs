@@ -52,7 +52,10 @@ public static class PdfConverter
             return MiscText.PdfConverterNotFound + Environment.NewLine + ex.Message;
         }
         catch (OperationCanceledException) {
+            // A half-written bitmap must not pass for a converted one next time.
             process.Kill(true);
+            await process.WaitForExitAsync();
+            File.Delete(pngFile);
             return null;
         }
         try {
