@@ -43,15 +43,15 @@ public static class TestApp
         RegisterProgramServices();
         IServiceProvider program = Services.ServiceProvider;
         var services = new ServiceCollection();
-        services.AddSingleton<IDialogService>(new AnsweringDialogs(answer, program.GetRequiredService<IDialogService>()));
+        services.AddSingleton<IDialogService>(new AnsweringDialogs(answer));
         Services.RegisterServiceProvider(new FallbackProvider(services.BuildServiceProvider(), program));
         return new Restore(() => Services.RegisterServiceProvider(program));
     }
 
-    private sealed class AnsweringDialogs(Func<object, bool> answer, IDialogService real) : IDialogService
+    // The program's dialog service, but every dialog it shows is answered by the test.
+    private sealed class AnsweringDialogs(Func<object, bool> answer) : AvPurplePen.DialogService, IDialogService
     {
-        public Task<bool> ShowDialogAsync(object viewModel) => Task.FromResult(answer(viewModel));
-        public Task<string?> ShowOpenFileDialogAsync(string title, string filter) => real.ShowOpenFileDialogAsync(title, filter);
+        Task<bool> IDialogService.ShowDialogAsync(object viewModel) => Task.FromResult(answer(viewModel));
     }
 
     private sealed class FallbackProvider(IServiceProvider first, IServiceProvider second) : IServiceProvider
