@@ -35,7 +35,7 @@ public partial class MainWindow : Window
             return;
         string? error = ViewModel.OpenFile(fileName);
         if (error != null)
-            await MessageBoxDialogViewModel.ShowAsync(string.Format(UIText.MiscText_CannotLoadFile, fileName, error), MessageBoxIcon.Error);
+            await MessageBoxDialogViewModel.ShowAsync(string.Format(PurplePen.MiscText.CannotLoadFile, fileName, error), MessageBoxIcon.Error);
     }
 
     private async void MainWindow_Closing(object? sender, WindowClosingEventArgs e)

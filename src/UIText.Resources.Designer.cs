@@ -111,14 +111,5 @@ namespace AvPurplePen {
                 return ResourceManager.GetString("CourseLoad_Load_HeaderText", resourceCulture);
             }
         }
-
-        /// <summary>
-        ///   Returns the string "The file &quot;{0}&quot; could not be loaded: {1}".
-        /// </summary>
-        public static string MiscText_CannotLoadFile {
-            get {
-                return ResourceManager.GetString("MiscText_CannotLoadFile", resourceCulture);
-            }
-        }
     }
 }
