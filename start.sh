@@ -5,12 +5,12 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 PORT="${SITE_PORT:-5077}"
-SITE_VERSION="${SITE_VERSION:-3.7.0}"
+SITE_VERSION="${SITE_VERSION:-2.0.0}"
 mkdir -p .run/config/PurplePen .run/event
 dotnet build -v q -nologo src/AvPurplePen.csproj
 dotnet build -v q -nologo stubs/WebSite/WebSite.csproj
 [ -f .run/event/TestEvent.json ] || cp tests/Data/TestEvent.json tests/Data/TestMap.png .run/event/
-[ -f .run/PurplePenSetup.bin ] || head -c 200000 /dev/urandom > .run/PurplePenSetup.bin
+[ -f .run/Setup.bin ] || head -c 200000 /dev/urandom > .run/Setup.bin
 SETTINGS=.run/config/PurplePen/PurplePenSettings.json PORT="$PORT" python3 - <<'PY'
 import json, os
 path = os.environ["SETTINGS"]
@@ -19,7 +19,7 @@ settings["WebServiceUrl"] = "http://127.0.0.1:%s/" % os.environ["PORT"]
 json.dump(settings, open(path, "w"), indent=2)
 PY
 stubs/WebSite/bin/Debug/net10.0/WebSiteStandIn --port "$PORT" --version "$SITE_VERSION" \
-    --message "Faster printing and new symbols." --file .run/PurplePenSetup.bin --log .run/website.log &
+    --message "Faster printing and new symbols." --file .run/Setup.bin --log .run/website.log &
 SITE=$!
 trap 'kill $SITE' EXIT
 export XDG_CONFIG_HOME="$PWD/.run/config"

@@ -19,6 +19,7 @@ public static class MapFileChecker
     public static string PdfBitmapFile(string pdfFile, string folder) => Path.Combine(folder, Path.GetFileName(pdfFile) + ".png");
 
     public static bool IsPdf(string fileName) => Path.GetExtension(fileName).Equals(".pdf", StringComparison.OrdinalIgnoreCase);
+    public static bool IsVector(string fileName) => Path.GetExtension(fileName).Equals(".ocd", StringComparison.OrdinalIgnoreCase);
 
     /// <summary>Asks for a map file; null when cancelled.</summary>
     public static Task<string?> ChooseAsync() => Services.DialogService.ShowOpenFileDialogAsync(MiscText.ChooseMapFile, MiscText.MapFileFilter);
@@ -41,7 +42,7 @@ public static class MapFileChecker
                 }
                 return (new MapFileInfo(MapKind.Pdf, null, PdfConverter.Dpi, []), null);
             }
-            if (Path.GetExtension(fileName).Equals(".ocd", StringComparison.OrdinalIgnoreCase)) {
+            if (IsVector(fileName)) {
                 VectorMap map = VectorMap.Load(fileName);
                 return (new MapFileInfo(MapKind.Vector, map.Scale, null, map.FontNames), null);
             }

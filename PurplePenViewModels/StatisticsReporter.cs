@@ -16,20 +16,19 @@ public sealed class StatisticsReporter(IHttpClientFactory httpClientFactory)
         _ = PostAsync();
     }
 
-    internal async Task<bool> PostAsync()
+    private async Task PostAsync()
     {
-        string baseUrl = UserSettings.Current.WebServiceUrl;
-        if (string.IsNullOrEmpty(baseUrl))
-            return false;
+        if (UserSettings.WebServicePage(httpClientFactory, "statistics", TimeSpan.FromSeconds(20)) is not var (client, page))
+            return;
         try {
-            using HttpClient client = httpClientFactory.CreateClient();
-            client.Timeout = TimeSpan.FromSeconds(20);
             var data = new { version = ProgramVersion, language = CultureInfo.CurrentUICulture.Name, os = RuntimeInformation.OSDescription };
-            using HttpResponseMessage response = await client.PostAsJsonAsync(new Uri(new Uri(baseUrl), "statistics"), data);
-            return response.IsSuccessStatusCode;
+            using HttpResponseMessage response = await client.PostAsJsonAsync(page, data);
         }
         catch (Exception) {
-            return false;
+            // No answer: nothing to report to anyone.
+        }
+        finally {
+            client.Dispose();
         }
     }
 }

@@ -24,12 +24,11 @@ public static class UpdateChecker
     /// <summary>The dialog's view model when the web site announces a newer version, else null.</summary>
     internal static async Task<UpdateAvailableViewModel?> CheckAsync(string baseUrl, TimeSpan timeout)
     {
-        if (string.IsNullOrEmpty(baseUrl))
+        if (UserSettings.WebServicePage(Services.ServiceProvider.GetRequiredService<IHttpClientFactory>(), "version", timeout, baseUrl) is not var (client, page))
             return null;
         try {
-            using HttpClient client = Services.ServiceProvider.GetRequiredService<IHttpClientFactory>().CreateClient();
-            client.Timeout = timeout;
-            VersionInfo? info = await client.GetFromJsonAsync<VersionInfo>(new Uri(new Uri(baseUrl), "version"), JsonSerializerOptions.Web);
+            using HttpClient disposeClient = client;
+            VersionInfo? info = await client.GetFromJsonAsync<VersionInfo>(page, JsonSerializerOptions.Web);
             string current = StatisticsReporter.ProgramVersion;
             if (info == null || !Version.TryParse(info.Version, out Version? newest) || newest <= Version.Parse(current))
                 return null;

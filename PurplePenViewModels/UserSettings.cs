@@ -15,6 +15,20 @@ public sealed class UserSettings
     /// <summary>The PDF converter program; empty: pdftoppm found on PATH.</summary>
     public string PdfConverterPath { get; set; } = "";
 
+    /// <summary>
+    /// A client for one page of the web site (statistics, version, crash report) and the page's address;
+    /// null when no web site is set. The base URL is the setting unless given.
+    /// </summary>
+    public static (HttpClient Client, Uri Page)? WebServicePage(IHttpClientFactory factory, string page, TimeSpan timeout, string? baseUrl = null)
+    {
+        baseUrl ??= Current.WebServiceUrl;
+        if (string.IsNullOrEmpty(baseUrl))
+            return null;
+        HttpClient client = factory.CreateClient();
+        client.Timeout = timeout;
+        return (client, new Uri(new Uri(baseUrl), page));
+    }
+
     private static readonly JsonSerializerOptions jsonOptions = new() { WriteIndented = true };
 
     public static void Initialize(string path)

@@ -130,9 +130,17 @@ public static class CrashHandler
     {
         if (!Directory.Exists(RecoveryFolder))
             return false;
-        RecoverySnapshot[] snapshots = Directory.GetDirectories(RecoveryFolder).Order().Reverse()
-            .Select(d => Path.Combine(d, snapshotFileName)).Where(File.Exists)
-            .Select(f => JsonSerializer.Deserialize<RecoverySnapshot>(File.ReadAllText(f))!).ToArray();
+        RecoverySnapshot[] snapshots;
+        try {
+            snapshots = Directory.GetDirectories(RecoveryFolder).Order().Reverse()
+                .Select(d => Path.Combine(d, snapshotFileName)).Where(File.Exists)
+                .Select(f => JsonSerializer.Deserialize<RecoverySnapshot>(File.ReadAllText(f))!).ToArray();
+        }
+        catch (JsonException) {
+            // A damaged record can't be recovered; removing it keeps it from failing every start.
+            Directory.Delete(RecoveryFolder, true);
+            return false;
+        }
         if (snapshots.Length == 0)
             return false;
         RecoverySnapshot newest = snapshots[0];

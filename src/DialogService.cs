@@ -38,7 +38,6 @@ public class DialogService : IDialogService
         [typeof(UnusedControlsViewModel)] = () => new UnusedControlsDialog(),
         [typeof(UpdateAvailableViewModel)] = () => new UpdateAvailableDialog(),
         [typeof(ViewModels.PunchCardLayoutDialogViewModel)] = () => new PunchCardLayoutDialog(),
-        [typeof(ViewModels.ErrorDetailsDialogViewModel)] = () => new ErrorDetailsDialog(),
         [typeof(ViewModels.CrashDialogViewModel)] = () => new CrashDialog(),
         [typeof(ViewModels.Dialogs.MissingFontsViewModel)] = () => new MissingFontsDialog(),
     };

@@ -12,7 +12,7 @@ using PurplePen.ViewModels;
 namespace AvPurplePen;
 
 /// <summary>
-/// A plain stand-in for the map renderer: the map picture (when the map is a bitmap), the shown
+/// A plain stand-in for the map renderer: the map picture (a bitmap map, or a PDF map's converted bitmap), the shown
 /// controls as circles with their codes; a click selects a control, a drag moves it. While Move All Controls
 /// picks its points, clicks go to the view model instead and Escape cancels.
 /// </summary>
@@ -21,7 +21,7 @@ public class MapPane : Control
     private const double CircleRadiusMm = 3;
     private MainWindowViewModel? viewModel;
     private Bitmap? mapBitmap;
-    private string? mapBitmapFile;
+    private (string File, DateTime Written)? mapBitmapFile;
     // Map millimetres of the top-left corner, and screen pixels per map millimetre.
     private double originX, originY, zoom = 1;
     // The control being dragged; where the press was (pixels); from the pointer to its centre, and its new centre (map mm).
@@ -59,8 +59,11 @@ public class MapPane : Control
         string? file = viewModel?.MapBitmapFile;
         if (ev == null || file == null || !File.Exists(file))
             return null;
-        if (file != mapBitmapFile) {
-            mapBitmapFile = file;
+        // A re-converted PDF keeps its bitmap's name, so the file's time counts too.
+        var current = (file, File.GetLastWriteTimeUtc(file));
+        if (current != mapBitmapFile) {
+            mapBitmapFile = current;
+            mapBitmap?.Dispose();
             try { mapBitmap = new Bitmap(file); }
             catch (Exception) { mapBitmap = null; }
         }

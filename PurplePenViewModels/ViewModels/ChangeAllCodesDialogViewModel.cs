@@ -24,8 +24,6 @@ public partial class ChangeAllCodesDialogViewModel : ObservableObject
 {
     private readonly EventModel eventModel;
 
-    public ChangeAllCodesDialogViewModel() : this(new EventModel()) { }
-
     /// <summary>One row per control of the event that has a code.</summary>
     public ChangeAllCodesDialogViewModel(EventModel eventModel)
     {

@@ -5,8 +5,6 @@ namespace PurplePen.ViewModels;
 /// <summary>The four inks as percentages (0-100); Color is the CMYK value they make.</summary>
 public partial class ColorChooserDialogViewModel : ObservableObject
 {
-    public ColorChooserDialogViewModel() { }
-
     public ColorChooserDialogViewModel(CmykColor color)
     {
         cyan = Percent(color.Cyan);

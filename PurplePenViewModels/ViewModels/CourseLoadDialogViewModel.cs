@@ -22,8 +22,6 @@ public partial class CourseLoadDialogViewModel : ObservableObject
 {
     private readonly EventModel eventModel;
 
-    public CourseLoadDialogViewModel() : this(new EventModel()) { }
-
     /// <summary>One row per course of the event, with its load (empty when none is set).</summary>
     public CourseLoadDialogViewModel(EventModel eventModel)
     {

@@ -62,8 +62,6 @@ public partial class CustomSymbolTextDialogViewModel : ObservableObject
     [ObservableProperty] private string symbolNameText = "";
     [ObservableProperty] private bool showCustomizeControls = true;
 
-    public CustomSymbolTextDialogViewModel() : this(new EventModel()) { }
-
     public CustomSymbolTextDialogViewModel(EventModel eventModel)
     {
         this.eventModel = eventModel;

@@ -41,6 +41,9 @@ public partial class MainWindowViewModel
                 return;
             (x, y) = (hit.Control.X, hit.Control.Y);
         }
+        // Likewise the second new place must differ from the first.
+        else if (picks.Count == 3 && (x, y) == picks[1])
+            return;
         picks.Add((x, y));
         if (picks.Count < (moveAllChoice.IsMove ? 2 : 4)) {
             StatusText = picks.Count % 2 == 0 ? MiscText.ControlForMoveAllControls : MiscText.NewLocationForMoveAllControls;

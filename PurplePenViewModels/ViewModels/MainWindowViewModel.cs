@@ -37,12 +37,10 @@ public partial class MainWindowViewModel : ObservableObject
     public CoursePartBannerViewModel Banner { get; } = new();
     public bool HasEvent => Event != null;
 
-    private static readonly string[] bitmapExtensions = { ".png", ".jpg", ".jpeg", ".bmp", ".gif", ".tif", ".tiff" };
-
     /// <summary>The picture the map pane shows: the map file when it is a bitmap, its converted bitmap when a PDF, else null.</summary>
-    public string? MapBitmapFile => Event != null && MapFileChecker.IsPdf(Event.MapFile) ? MapFileChecker.PdfBitmapFile(Event.MapFile, Path.GetDirectoryName(FileName) ?? "")
-        : Event != null && bitmapExtensions.Contains(Path.GetExtension(Event.MapFile).ToLowerInvariant())
-        ? Path.Combine(Path.GetDirectoryName(FileName) ?? "", Event.MapFile) : null;
+    public string? MapBitmapFile => Event == null || MapFileChecker.IsVector(Event.MapFile) ? null
+        : MapFileChecker.IsPdf(Event.MapFile) ? MapFileChecker.PdfBitmapFile(Event.MapFile, Path.GetDirectoryName(FileName) ?? "")
+        : Path.Combine(Path.GetDirectoryName(FileName) ?? "", Event.MapFile);
 
     /// <summary>The course shown, or null when "All controls" (or nothing) is shown.</summary>
     public Course? CurrentCourse => SelectedCourse?.Course;
@@ -104,8 +102,7 @@ public partial class MainWindowViewModel : ObservableObject
 
     private void UpdateTitle()
     {
-        string name = FileName == null ? "" : Path.GetFileName(FileName) + (IsDirty ? "*" : "") + " - ";
-        WindowTitle = name.TrimEnd(' ', '-');
+        WindowTitle = FileName == null ? "" : Path.GetFileName(FileName) + (IsDirty ? "*" : "");
     }
 
     private void RefreshCourses()
@@ -113,15 +110,14 @@ public partial class MainWindowViewModel : ObservableObject
         int? selectedId = SelectedCourse?.Course?.Id;
         // Clearing the course list clears the selections through the bindings; both are restored below.
         int? selectedControlId = SelectedControl?.Control.Id;
-        bool wasAll = SelectedCourse != null && SelectedCourse.Course == null;
         Courses.Clear();
         if (Event != null) {
             Courses.Add(new CourseItem(MiscText.AllControls, null));
             foreach (Course course in Event.Courses)
                 Courses.Add(new CourseItem(course.Name, course));
         }
-        SelectedCourse = Courses.FirstOrDefault(c => c.Course != null && c.Course.Id == selectedId)
-                         ?? (wasAll || selectedId == null ? Courses.FirstOrDefault() : Courses.FirstOrDefault());
+        // The same course again, else "All controls".
+        SelectedCourse = Courses.FirstOrDefault(c => c.Course != null && c.Course.Id == selectedId) ?? Courses.FirstOrDefault();
         UpdateTitle();
         UpdateBanner();
         UpdateShownControls();
@@ -174,7 +170,7 @@ public partial class MainWindowViewModel : ObservableObject
     }
 
     /// <summary>The stretches between map exchanges; each exchange ends one part and starts the next.</summary>
-    public List<List<int>> SplitIntoParts(List<int> sequence)
+    private List<List<int>> SplitIntoParts(List<int> sequence)
     {
         var parts = new List<List<int>> { new() };
         foreach (int id in sequence) {

@@ -14,8 +14,6 @@ public partial class SelectVariationsDialogViewModel : ObservableObject
 {
     private readonly Course course;
 
-    public SelectVariationsDialogViewModel() : this(new Course()) { }
-
     /// <summary>Shows the course's variations and its current choice of them.</summary>
     public SelectVariationsDialogViewModel(Course course)
     {

@@ -20,8 +20,6 @@ public partial class UnusedControlsViewModel : ObservableObject
 {
     private readonly EventModel eventModel;
 
-    public UnusedControlsViewModel() : this(new EventModel()) { }
-
     /// <summary>Lists every control that no course uses, in its main sequence or a variation.</summary>
     public UnusedControlsViewModel(EventModel eventModel)
     {

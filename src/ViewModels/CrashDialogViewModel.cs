@@ -26,16 +26,14 @@ public partial class CrashDialogViewModel : ObservableObject
     /// <summary>Posts the report to the web site; false when there is no web site, no answer within the timeout, or an error.</summary>
     public async Task<bool> SendReportAsync(TimeSpan timeout)
     {
-        string baseUrl = UserSettings.Current.WebServiceUrl;
-        if (string.IsNullOrEmpty(baseUrl))
+        if (UserSettings.WebServicePage(Services.ServiceProvider.GetRequiredService<IHttpClientFactory>(), "crashreport", timeout) is not var (client, page))
             return false;
         IsSending = true;
         try {
-            using HttpClient client = Services.ServiceProvider.GetRequiredService<IHttpClientFactory>().CreateClient();
-            client.Timeout = timeout;
+            using HttpClient disposeClient = client;
             // The description goes before the long exception text, so a log that shortens bodies still shows it.
             var report = new { version = StatisticsReporter.ProgramVersion, description = UserDescription, exception = ExceptionText };
-            using HttpResponseMessage response = await client.PostAsJsonAsync(new Uri(new Uri(baseUrl), "crashreport"), report);
+            using HttpResponseMessage response = await client.PostAsJsonAsync(page, report);
             return response.IsSuccessStatusCode;
         }
         catch (Exception) {

@@ -5,8 +5,6 @@ namespace AvPurplePen.ViewModels;
 
 public partial class PunchCardLayoutDialogViewModel : ObservableObject
 {
-    public PunchCardLayoutDialogViewModel() { }
-
     /// <summary>The event's punch-card layout; the two directions make one of the four box orders.</summary>
     public PunchCardLayoutDialogViewModel(EventModel ev)
     {
@@ -18,11 +16,11 @@ public partial class PunchCardLayoutDialogViewModel : ObservableObject
         isOrderRLTB = !ev.PunchLeftToRight && ev.PunchTopToBottom;
     }
 
-    [ObservableProperty] private decimal? boxesAcross = 3;
-    [ObservableProperty] private decimal? boxesDown = 8;
+    [ObservableProperty] private decimal? boxesAcross;
+    [ObservableProperty] private decimal? boxesDown;
     [ObservableProperty] private bool isOrderLRBT;
     [ObservableProperty] private bool isOrderRLBT;
-    [ObservableProperty] private bool isOrderLRTB = true;
+    [ObservableProperty] private bool isOrderLRTB;
     [ObservableProperty] private bool isOrderRLTB;
 
     /// <summary>Stores the layout on the event; an emptied box count keeps the old one.</summary>

@@ -7,8 +7,6 @@ namespace PurplePen.Graphics2D;
 /// <summary>A bitmap in memory.</summary>
 public interface IGraphicsBitmap
 {
-    int PixelWidth { get; }
-    int PixelHeight { get; }
     /// <summary>Resolution stored in the file, or null when it has none.</summary>
     float? Dpi { get; }
     /// <summary>The pixels as a PNG, for showing them on screen.</summary>
@@ -50,8 +48,6 @@ public sealed class SkiaGraphicsBitmap : IGraphicsBitmap
         Dpi = dpi;
     }
 
-    public int PixelWidth => bitmap.Width;
-    public int PixelHeight => bitmap.Height;
     public float? Dpi { get; }
 
     public byte[] EncodePng()

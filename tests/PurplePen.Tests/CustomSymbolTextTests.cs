@@ -73,9 +73,8 @@ public class CustomSymbolTextTests
     [AvaloniaFact]
     public void MenuCommandSavesOnOkAndCancelLeavesTheEvent()
     {
-        string file = TestApp.CopyOfData("TestEvent.json");
-        var main = new MainWindowViewModel();
-        Assert.Null(main.OpenFile(file));
+        MainWindowViewModel main = TestApp.OpenTestEvent();
+        string file = main.FileName!;
         foreach (bool ok in new[] { false, true }) {
             using (TestApp.AnswerDialogs(d => {
                        if (d is EnterSymbolTextDialogViewModel enter) { enter.Text = "ledge"; return true; }

@@ -9,19 +9,12 @@ namespace PurplePen.Tests;
 /// <summary>Event editing dialogs (J5, J6, J7, J11, J13, J14, J16): view models built from the event, OK applied to it.</summary>
 public class EventEditingTests
 {
-    private static MainWindowViewModel Open()
-    {
-        var main = new MainWindowViewModel();
-        Assert.Null(main.OpenFile(TestApp.DataFile("TestEvent.json")));
-        return main;
-    }
-
     private static CodeRow Row(ChangeAllCodesDialogViewModel vm, string oldCode) => vm.Rows.Single(r => r.OldCode == oldCode);
 
     [Fact]
     public void ChangeCodesRefusesBadCodesAndRenames()
     {
-        MainWindowViewModel main = Open();
+        MainWindowViewModel main = TestApp.OpenTestEvent();
         EventModel ev = main.Event!;
         var vm = new ChangeAllCodesDialogViewModel(ev);
         Assert.Equal(new[] { "31", "32", "33", "34", "35", "36", "37", "38" }, vm.Rows.Select(r => r.OldCode));
@@ -60,7 +53,7 @@ public class EventEditingTests
     [Fact]
     public void CourseLoadRefusesBadLoadsAndStores()
     {
-        EventModel ev = Open().Event!;
+        EventModel ev = TestApp.OpenTestEvent().Event!;
         var vm = new CourseLoadDialogViewModel(ev);
         Assert.Equal(new[] { "40", "", "25" }, vm.Rows.Select(r => r.LoadText));
         foreach (string bad in new[] { "-1", "2.5", "ten", "+3" }) {
@@ -78,7 +71,7 @@ public class EventEditingTests
     [Fact]
     public void PunchCardLayoutStoresSizeAndOrder()
     {
-        EventModel ev = Open().Event!;
+        EventModel ev = TestApp.OpenTestEvent().Event!;
         var vm = new PunchCardLayoutDialogViewModel(ev);
         Assert.True(vm.IsOrderLRTB && !vm.IsOrderRLBT && vm.BoxesAcross == 3 && vm.BoxesDown == 8);
         vm.IsOrderLRTB = false;
@@ -93,7 +86,7 @@ public class EventEditingTests
     [Fact]
     public void UnusedControlsListsOnlyControlsNoCourseUsesAndRemovesChecked()
     {
-        EventModel ev = Open().Event!;
+        EventModel ev = TestApp.OpenTestEvent().Event!;
         ev.Controls.Add(new ControlPoint { Id = 11, Code = "39" });
         var vm = new UnusedControlsViewModel(ev);
         // 35 is used by one course only, 36 only by a variation: both stay off the list.
@@ -109,7 +102,7 @@ public class EventEditingTests
     [Fact]
     public void AddTextLineGoesToControlOrCourseAndIsListed()
     {
-        MainWindowViewModel main = Open();
+        MainWindowViewModel main = TestApp.OpenTestEvent();
         main.SelectedControl = main.ShownControls.Single(c => c.Control.Code == "33");
         var all = new AddTextLineDialogViewModel(main.SelectedControl.Control, main.CurrentCourse) { Text = "Bridge", PositionIndex = 0 };
         Assert.Equal("33", all.ObjectName);
@@ -132,7 +125,7 @@ public class EventEditingTests
     [Fact]
     public void SelectVariationsKeepsChoiceOnCourse()
     {
-        MainWindowViewModel main = Open();
+        MainWindowViewModel main = TestApp.OpenTestEvent();
         Course relay = main.Event!.Courses.Single(c => c.Name == "Relay");
         var vm = new SelectVariationsDialogViewModel(relay);
         Assert.Equal(new[] { "AC", "BD" }, vm.AvailableVariations.Select(v => v.CodeString));
@@ -167,7 +160,7 @@ public class EventEditingTests
     [Fact]
     public void ColorChooserShowsAndGivesPurpleColor()
     {
-        EventModel ev = Open().Event!;
+        EventModel ev = TestApp.OpenTestEvent().Event!;
         var vm = new ColorChooserDialogViewModel(ev.PurpleColor);
         Assert.Equal((20m, 100m, 0m, 8m), (vm.Cyan, vm.Magenta, vm.Yellow, vm.Black));
         vm.Cyan = 100;
@@ -196,7 +189,7 @@ public class EventEditingTests
     [AvaloniaFact]
     public void ChangeCodesAndCourseLoadDialogsStayOpenOnBadRow()
     {
-        EventModel ev = Open().Event!;
+        EventModel ev = TestApp.OpenTestEvent().Event!;
         var codes = new ChangeAllCodesDialogViewModel(ev);
         codes.Rows[2].NewCode = "3x3x";
         OkKeepsDialogOpenOnBadRow(codes, codes.Rows[2], () => codes.Rows[2].NewCode = "99");

@@ -4,20 +4,12 @@ namespace PurplePen.Tests;
 
 public class MainWindowTests
 {
-    private static MainWindowViewModel Open(out string file)
-    {
-        file = TestApp.CopyOfData("TestEvent.json");
-        var vm = new MainWindowViewModel();
-        Assert.Null(vm.OpenFile(file));
-        return vm;
-    }
-
     private static string[] Codes(MainWindowViewModel vm) => vm.ShownControls.Select(c => c.Control.Description).ToArray();
 
     [Fact]
     public void OpenFileListsCoursesAndControls()
     {
-        MainWindowViewModel vm = Open(out _);
+        MainWindowViewModel vm = TestApp.OpenTestEvent();
         Assert.Equal(new[] { MiscText.AllControls, "Short", "Relay", "Long" }, vm.Courses.Select(c => c.Name));
         Assert.Equal(10, vm.ShownControls.Count);
         Assert.False(vm.IsDirty);
@@ -34,7 +26,7 @@ public class MainWindowTests
     [Fact]
     public void BannerChoosesVariationsAndParts()
     {
-        MainWindowViewModel vm = Open(out _);
+        MainWindowViewModel vm = TestApp.OpenTestEvent();
         Assert.True(vm.Banner.EnableProperties);
         Assert.False(vm.Banner.EnableVariations);
 
@@ -58,7 +50,7 @@ public class MainWindowTests
     [Fact]
     public async Task AllControlsPropertiesAreStoredOnOk()
     {
-        MainWindowViewModel vm = Open(out _);
+        MainWindowViewModel vm = TestApp.OpenTestEvent();
         bool accept = false;
         using (TestApp.AnswerDialogs(d => {
                    var props = (AllControlsPropertiesDialogViewModel)d;
@@ -80,7 +72,8 @@ public class MainWindowTests
     [Fact]
     public void SaveThenReopenGivesTheSameEvent()
     {
-        MainWindowViewModel vm = Open(out string file);
+        MainWindowViewModel vm = TestApp.OpenTestEvent();
+        string file = vm.FileName!;
         vm.Event!.Courses[0].Name = "Renamed";
         vm.Event.Controls[1].X = 42.5;
         vm.EventChanged();
@@ -99,7 +92,8 @@ public class MainWindowTests
     [InlineData(MessageBoxButton.Cancel, false, false)]
     public async Task ClosingWithUnsavedChangesAsks(MessageBoxButton answer, bool closes, bool saved)
     {
-        MainWindowViewModel vm = Open(out string file);
+        MainWindowViewModel vm = TestApp.OpenTestEvent();
+        string file = vm.FileName!;
         vm.Event!.Title = "Changed";
         vm.EventChanged();
         using (TestApp.AnswerDialogs(d => {

@@ -84,8 +84,7 @@ public class MapFileTests
 {
     private static (MainWindowViewModel main, string folder) OpenTestEvent()
     {
-        var main = new MainWindowViewModel();
-        Assert.Null(main.OpenFile(TestApp.CopyOfData("TestEvent.json")));
+        MainWindowViewModel main = TestApp.OpenTestEvent();
         return (main, Path.GetDirectoryName(main.FileName)!);
     }
 
@@ -130,7 +129,7 @@ public class MapFileTests
         Assert.Equal(Path.Combine("maps", "tiny.pdf"), main.Event!.MapFile);
         Assert.Equal(PdfConverter.Dpi, main.Event.BitmapDpi);
         Assert.Equal(Path.Combine(folder, "tiny.pdf.png"), main.MapBitmapFile);
-        Assert.Equal(400, new SkiaBitmapGraphicsLoader().LoadBitmap(main.MapBitmapFile!).PixelWidth);   // 2 inches at 200 dpi
+        Assert.Equal(400, SkiaSharp.SKBitmap.DecodeBounds(main.MapBitmapFile!).Width);   // 2 inches at 200 dpi
 
         string converter = UserSettings.Current.PdfConverterPath;
         try {

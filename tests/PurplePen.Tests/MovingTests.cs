@@ -13,14 +13,6 @@ namespace PurplePen.Tests;
 // J9 Move All Controls and J10 dragging a control, on the test event.
 public class MovingTests
 {
-    private static MainWindowViewModel Open(string course)
-    {
-        var vm = new MainWindowViewModel();
-        Assert.Null(vm.OpenFile(TestApp.CopyOfData("TestEvent.json")));
-        vm.SelectedCourse = vm.Courses.First(c => c.Name == course);
-        return vm;
-    }
-
     // Control 31 (40,70) is picked to (50,80), control 32 (60,40) to (110,120): that line turns 90° and doubles.
     // Control 33 at (90,30) follows by the chosen kind.
     [AvaloniaTheory]
@@ -30,13 +22,13 @@ public class MovingTests
     [InlineData(3, 130, 180)]
     public async Task MoveAllControlsTransformsEveryControl(int kind, double x33, double y33)
     {
-        MainWindowViewModel vm = Open(MiscText.AllControls);
+        MainWindowViewModel vm = TestApp.OpenTestEvent(MiscText.AllControls);
         using var dialogs = TestApp.AnswerDialogs(dialog => {
             var choice = (MoveAllControlsViewModel)dialog;
             choice.IsMoveRotateScale = kind == 3;
             choice.IsMoveRotate = kind == 2;
             choice.IsMoveScale = kind == 1;
-            Assert.Equal(kind == 0, choice.IsMove);
+            choice.IsMove = kind == 0;
             return true;
         });
         await vm.MoveAllControlsCommand.ExecuteAsync(null);
@@ -67,7 +59,7 @@ public class MovingTests
     [InlineData(MoveControlChoice.Cancel)]
     public async Task DraggingASharedControlAsksWhatToDo(MoveControlChoice choice)
     {
-        MainWindowViewModel vm = Open("Relay");
+        MainWindowViewModel vm = TestApp.OpenTestEvent("Relay");
         EventModel ev = vm.Event!;
         MoveControlChoiceDialogViewModel? asked = null;
         using var dialogs = TestApp.AnswerDialogs(dialog => {

@@ -106,8 +106,7 @@ public class NewEventTests
     public async Task PageSetupStoresWhatOkReturnsAndCancelDoesNot()
     {
         using var dialogs = new TestDialogs();
-        var main = new MainWindowViewModel();
-        main.OpenFile(TestApp.CopyOfData("TestEvent.json"));
+        MainWindowViewModel main = TestApp.OpenTestEvent();
         foreach (bool ok in new[] { false, true }) {
             dialogs.OnDialog = vm => {
                 var setup = (PageSetupDialogViewModel)vm;

@@ -31,21 +31,23 @@ public class StartTests
     [AvaloniaFact]
     public void EveryDialogOpensWithItsViewModel()
     {
+        EventModel ev = TestApp.OpenTestEvent().Event!;
         object[] viewModels = {
-            new MessageBoxDialogViewModel { Message = "m" }, new AllControlsPropertiesDialogViewModel(), new AddTextLineDialogViewModel(),
-            new ChangeAllCodesDialogViewModel(), new ColorChooserDialogViewModel(), new CourseLoadDialogViewModel(),
-            new CustomSymbolTextDialogViewModel(), new EventFileDialogViewModel(), new LicenseDialogViewModel(),
+            new MessageBoxDialogViewModel { Message = "m" }, new AllControlsPropertiesDialogViewModel(),
+            new AddTextLineDialogViewModel(ev.Controls[1], ev.Courses[0]), new ChangeAllCodesDialogViewModel(ev),
+            new ColorChooserDialogViewModel(ev.PurpleColor), new CourseLoadDialogViewModel(ev), new CustomSymbolTextDialogViewModel(ev),
+            new EnterSymbolTextDialogViewModel(), new EventFileDialogViewModel(), new LicenseDialogViewModel(),
             new MoveAllControlsViewModel(), new MoveControlChoiceDialogViewModel(), new NewEventWizardViewModel(),
-            new PageSetupDialogViewModel(), new PdfConversionInProgressViewModel(), new SelectVariationsDialogViewModel(),
-            new SwitchLanguageDialogViewModel(), new UnusedControlsViewModel(), new UpdateAvailableViewModel(),
-            new AvPurplePen.ViewModels.PunchCardLayoutDialogViewModel(), new AvPurplePen.ViewModels.ErrorDetailsDialogViewModel(),
-            new AvPurplePen.ViewModels.Dialogs.MissingFontsViewModel(), new AvPurplePen.ViewModels.CrashDialogViewModel(),
+            PageSetupDialogViewModel.FromEvent(ev), new PdfConversionInProgressViewModel(), new SelectVariationsDialogViewModel(ev.Courses[1]),
+            new SwitchLanguageDialogViewModel(), new UnusedControlsViewModel(ev), new UpdateAvailableViewModel(),
+            new AvPurplePen.ViewModels.PunchCardLayoutDialogViewModel(ev), new AvPurplePen.ViewModels.Dialogs.MissingFontsViewModel(),
+            new AvPurplePen.ViewModels.CrashDialogViewModel(),
         };
-        foreach (object vm in viewModels) {
-            Window window = vm is AvPurplePen.ViewModels.CrashDialogViewModel
-                ? new AvPurplePen.Views.CrashDialog { DataContext = vm } : AvPurplePen.DialogService.CreateWindow(vm);
+        var windows = viewModels.Select(AvPurplePen.DialogService.CreateWindow)
+            .Append(new AvPurplePen.Views.ErrorDetailsDialog { DataContext = new AvPurplePen.ViewModels.ErrorDetailsDialogViewModel() });
+        foreach (Window window in windows) {
             window.Show();
-            Assert.True(window.IsVisible, vm.GetType().Name);
+            Assert.True(window.IsVisible, window.GetType().Name);
             window.Close();
         }
     }

@@ -64,6 +64,16 @@ public static class TestApp
         public void Dispose() => action();
     }
 
+    /// <summary>The main window's view model on a writable copy of the test event, showing the named course.</summary>
+    public static MainWindowViewModel OpenTestEvent(string? course = null)
+    {
+        var main = new MainWindowViewModel();
+        Assert.Null(main.OpenFile(CopyOfData("TestEvent.json")));
+        if (course != null)
+            main.SelectedCourse = main.Courses.First(c => c.Name == course);
+        return main;
+    }
+
     public static string DataFile(string name) => Path.Combine(AppContext.BaseDirectory, "Data", name);
 
     /// <summary>A copy of a test data file in a new temporary folder, so a test may change it.</summary>
