@@ -66,15 +66,6 @@ public partial class MainWindowViewModel
         }
     }
 
-    /// <summary>Shows the dialog; on OK applies its result to the event.</summary>
-    private async Task EditAsync<T>(T viewModel, Action<T> apply) where T : notnull
-    {
-        if (!await Services.DialogService.ShowDialogAsync(viewModel))
-            return;
-        apply(viewModel);
-        EventChanged();
-    }
-
     /// <summary>The variations the banner offers: the course's chosen ones when it has chosen some (J14).</summary>
     private static IEnumerable<Variation> ShownVariations(Course course) =>
         course.VariationChoice == VariationChoiceMode.ChosenVariations && course.ChosenVariations.Count > 0

@@ -28,10 +28,6 @@ public partial class MainWindowViewModel
     {
         if (Event == null)
             return;
-        var vm = PageSetupDialogViewModel.FromEvent(Event);
-        if (!await Services.DialogService.ShowDialogAsync(vm))
-            return;
-        vm.ApplyTo(Event);
-        EventChanged();
+        await EditAsync(PageSetupDialogViewModel.FromEvent(Event), vm => vm.ApplyTo(Event));
     }
 }

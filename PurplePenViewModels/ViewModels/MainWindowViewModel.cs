@@ -236,10 +236,18 @@ public partial class MainWindowViewModel : ObservableObject
             PrintScaleText = Event.AllControlsPrintScale.ToString(System.Globalization.CultureInfo.CurrentCulture),
             DescriptionKind = Event.AllControlsDescKind,
         };
-        if (!await Services.DialogService.ShowDialogAsync(vm))
+        await EditAsync(vm, v => {
+            Event.AllControlsPrintScale = float.Parse(v.PrintScaleText, System.Globalization.CultureInfo.CurrentCulture);
+            Event.AllControlsDescKind = v.DescriptionKind;
+        });
+    }
+
+    /// <summary>Shows the dialog; on OK applies its result to the event.</summary>
+    private async Task EditAsync<T>(T viewModel, Action<T> apply) where T : notnull
+    {
+        if (!await Services.DialogService.ShowDialogAsync(viewModel))
             return;
-        Event.AllControlsPrintScale = float.Parse(vm.PrintScaleText, System.Globalization.CultureInfo.CurrentCulture);
-        Event.AllControlsDescKind = vm.DescriptionKind;
+        apply(viewModel);
         EventChanged();
     }
 }

@@ -158,15 +158,17 @@ public class EventEditingTests
     }
 
     [Fact]
-    public void ColorChooserShowsAndGivesPurpleColor()
+    public async Task ColorChooserShowsAndGivesPurpleColor()
     {
-        EventModel ev = TestApp.OpenTestEvent().Event!;
-        var vm = new ColorChooserDialogViewModel(ev.PurpleColor);
-        Assert.Equal((20m, 100m, 0m, 8m), (vm.Cyan, vm.Magenta, vm.Yellow, vm.Black));
-        vm.Cyan = 100;
-        vm.Magenta = 50;
-        vm.Black = 0;
-        ev.PurpleColor = vm.Color;
+        MainWindowViewModel main = TestApp.OpenTestEvent();
+        using (TestApp.AnswerDialogs(d => {
+                   var vm = (ColorChooserDialogViewModel)d;
+                   Assert.Equal((20m, 100m, 0m, 8m), (vm.Cyan, vm.Magenta, vm.Yellow, vm.Black));
+                   (vm.Cyan, vm.Magenta, vm.Black) = (100, 50, 0);
+                   return true;
+               }))
+            await main.CourseAppearanceCommand.ExecuteAsync(null);
+        EventModel ev = main.Event!;
         Assert.Equal(new CmykColor(1, 0.5f, 0, 0), ev.PurpleColor);
         System.Drawing.Color rgb = SwopColorConverter.Instance.ToColor(ev.PurpleColor);
         Assert.Equal((0, 128, 255), (rgb.R, rgb.G, rgb.B));

@@ -72,7 +72,6 @@ public class HelpAndCrashTests
     {
         string path = Path.Combine(Directory.CreateTempSubdirectory("pplang").FullName, "Settings.json");
         UserSettings.Initialize(path);
-        CultureInfo? before = CultureInfo.DefaultThreadCurrentUICulture;
         SwitchLanguageDialogViewModel? shown = null;
         using (TestApp.AnswerDialogs(vm => (shown = vm as SwitchLanguageDialogViewModel) != null)) {
             new MainWindow().FindControl<MenuItem>("switchLanguageMenu")!.RaiseEvent(new RoutedEventArgs(MenuItem.ClickEvent));
@@ -80,15 +79,19 @@ public class HelpAndCrashTests
         Assert.NotNull(shown);
         Assert.Contains(new LanguageItem("English", "en"), shown.AvailableLanguages);
         Assert.Equal("en", shown.SelectedLanguage?.Code);
-        try {
-            UserSettings.Initialize(path);
-            TestApp.CallProgram("InitUILanguage");
-            Assert.Equal("en", CultureInfo.DefaultThreadCurrentUICulture?.Name);
-        }
-        finally {
-            CultureInfo.DefaultThreadCurrentUICulture = before;
-            UserSettings.Current.UILanguage = null;
-        }
+        // The start sequence reads the choice back from the settings file (StartTests applies it).
+        UserSettings.Initialize(path);
+        Assert.Equal("en", UserSettings.Current.UILanguage);
+        UserSettings.Current.UILanguage = null;
+    }
+
+    [AvaloniaFact]
+    public void LicenseShowsTheTextShippedWithTheProgram()
+    {
+        LicenseDialogViewModel? shown = null;
+        using (TestApp.AnswerDialogs(vm => (shown = vm as LicenseDialogViewModel) != null))
+            new MainWindow().FindControl<MenuItem>("licenseMenu")!.RaiseEvent(new RoutedEventArgs(MenuItem.ClickEvent));
+        Assert.Contains("Redistribution and use in source and binary forms", shown!.LicenseText);
     }
 
     [Fact]

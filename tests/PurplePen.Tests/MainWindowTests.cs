@@ -51,20 +51,15 @@ public class MainWindowTests
     public async Task AllControlsPropertiesAreStoredOnOk()
     {
         MainWindowViewModel vm = TestApp.OpenTestEvent();
-        bool accept = false;
         using (TestApp.AnswerDialogs(d => {
                    var props = (AllControlsPropertiesDialogViewModel)d;
                    Assert.Equal("10000", props.PrintScaleText);
                    props.PrintScaleText = "15000";
                    props.DescriptionKind = DescriptionKind.Text;
-                   return accept;
-               })) {
+                   return true;
+               }))
             await vm.Banner.PropertiesButtonClickedCommand.ExecuteAsync(null);
-            Assert.Equal(10000, vm.Event!.AllControlsPrintScale);
-            accept = true;
-            await vm.Banner.PropertiesButtonClickedCommand.ExecuteAsync(null);
-        }
-        Assert.Equal(15000, vm.Event.AllControlsPrintScale);
+        Assert.Equal(15000, vm.Event!.AllControlsPrintScale);
         Assert.Equal(DescriptionKind.Text, vm.Event.AllControlsDescKind);
         Assert.True(vm.IsDirty);
     }

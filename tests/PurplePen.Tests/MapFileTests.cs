@@ -5,10 +5,6 @@ using PurplePen.ViewModels;
 
 namespace PurplePen.Tests;
 
-// These tests replace the global service provider, so they run alone.
-[CollectionDefinition("ReplacedServices", DisableParallelization = true)]
-public class ReplacedServicesCollection { }
-
 /// <summary>Dialogs answered by the test, PDF progress recorded; the real bitmap and font loaders.</summary>
 internal sealed class TestDialogs : IDialogService, IPdfLoadingStatus, IDisposable
 {
@@ -79,7 +75,6 @@ internal sealed class TestDialogs : IDialogService, IPdfLoadingStatus, IDisposab
     }
 }
 
-[Collection("ReplacedServices")]
 public class MapFileTests
 {
     private static (MainWindowViewModel main, string folder) OpenTestEvent()

@@ -2,7 +2,6 @@ using PurplePen.ViewModels;
 
 namespace PurplePen.Tests;
 
-[Collection("ReplacedServices")]
 public class NewEventTests
 {
     [Fact]
