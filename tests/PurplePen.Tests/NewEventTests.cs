@@ -1,3 +1,6 @@
+using Avalonia.Controls;
+using Avalonia.Headless;
+using Avalonia.Headless.XUnit;
 using PurplePen.ViewModels;
 
 namespace PurplePen.Tests;
@@ -119,5 +122,24 @@ public class NewEventTests
             Assert.Equal(ok ? (850, 1400, 50, 75, 25, true) : (827, 1169, 25, 25, 25, false),
                 (ev.PaperWidth, ev.PaperHeight, ev.MarginLeft, ev.MarginBottom, ev.MarginTop, ev.Landscape));
         }
+    }
+
+    [AvaloniaFact]
+    public void PaperSizeControlWorksInMillimetresAndSetsAllMarginsTogether()
+    {
+        var control = new AvPurplePen.Views.PaperSizeControl { PaperWidth = 827, PaperHeight = 1169 };
+        var window = new Window { Content = control };
+        window.Show();
+        var combo = control.FindControl<ComboBox>("paperSizeCombo")!;
+        Assert.Equal("A4", combo.SelectedItem);
+        var allMargins = control.FindControl<TextBox>("marginAllBox")!;
+        allMargins.Focus();
+        allMargins.SelectAll();
+        window.KeyTextInput("10");
+        Assert.Equal((39, 39, 39, 39), (control.PaperMarginLeft, control.PaperMarginRight, control.PaperMarginTop, control.PaperMarginBottom));
+        combo.SelectedItem = "Letter";
+        Assert.Equal((850, 1100), (control.PaperWidth, control.PaperHeight));
+        control.FindControl<RadioButton>("landscapeButton")!.IsChecked = true;
+        Assert.True(control.Landscape);
     }
 }
