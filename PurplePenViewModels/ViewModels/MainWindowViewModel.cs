@@ -155,7 +155,9 @@ public partial class MainWindowViewModel : ObservableObject
                 Banner.AvailableParts.Add(string.Format(MiscText.PartXOfY, i, partCount));
         }
         Banner.EnableParts = partCount > 1;
-        // Clearing the list makes the part chooser write back -1; fall back to the first entry.
+        // Refilling the list leaves the part chooser without a selection, and an unchanged index would not reach it;
+        // passing through -1 makes it show the part again (the first entry when the old one is gone).
+        Banner.SelectedPartIndex = -1;
         Banner.SelectedPartIndex = part >= 0 && part < Banner.AvailableParts.Count ? part : 0;
         Banner.EnableProperties = SelectedCourse != null && course == null;
         Banner.BannerVisible = Banner.EnableVariations || Banner.EnableParts || Banner.EnableProperties;

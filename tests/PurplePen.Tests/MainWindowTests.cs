@@ -1,3 +1,5 @@
+using Avalonia.Controls;
+using Avalonia.Headless.XUnit;
 using PurplePen.ViewModels;
 
 namespace PurplePen.Tests;
@@ -23,10 +25,11 @@ public class MainWindowTests
         Assert.Empty(vm.Courses);
     }
 
-    [Fact]
+    [AvaloniaFact]
     public void BannerChoosesVariationsAndParts()
     {
         MainWindowViewModel vm = TestApp.OpenTestEvent();
+        var banner = new AvPurplePen.CoursePartBanner { DataContext = vm.Banner };
         Assert.True(vm.Banner.EnableProperties);
         Assert.False(vm.Banner.EnableVariations);
 
@@ -41,6 +44,7 @@ public class MainWindowTests
         Assert.False(vm.Banner.EnableVariations);
         Assert.True(vm.Banner.EnableParts);
         Assert.Equal(3, vm.Banner.AvailableParts.Count);
+        Assert.Equal(MiscText.AllParts, banner.FindControl<ComboBox>("partComboBox")!.SelectedItem);
         vm.Banner.SelectedPartIndex = 2;
         Assert.Equal(new[] { "35", "36", "37", MiscText.Finish }, Codes(vm));
         vm.Banner.SelectedPartIndex = 1;
