@@ -1,7 +1,7 @@
 namespace PurplePen;
 
 /// <summary>
-/// A rotation, a uniform scale and a translation of map points (what Move All Controls applies to every control):
+/// A rotation, a uniform scale and a translation of map points (what Move All Controls applies with one or two pairs of points):
 /// x' = A·x − B·y + Dx, y' = B·x + A·y + Dy, where A = scale·cos(angle) and B = scale·sin(angle).
 /// </summary>
 public readonly record struct SimilarityTransform(double A, double B, double Dx, double Dy)

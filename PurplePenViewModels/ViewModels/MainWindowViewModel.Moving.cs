@@ -8,7 +8,7 @@ public partial class MainWindowViewModel
 {
     // The chosen transform while the map pane picks its points, else null.
     private MoveAllControlsViewModel? moveAllChoice;
-    // Picked so far: a control's place, its new place, and for scale/rotate a second pair.
+    // Picked so far: a control's place, its new place, and for scale/rotate a second pair, for the fourth choice a third.
     private readonly List<(double X, double Y)> picks = new();
     private string statusBeforePicking = "";
 
@@ -36,8 +36,9 @@ public partial class MainWindowViewModel
             return;
         if (picks.Count % 2 == 0) {
             SelectControlAt(x, y, radius);
-            // A second pair on the first control's place would define no scale or angle.
-            if (SelectedControl is not { } hit || picks.Count == 2 && (hit.Control.X, hit.Control.Y) == picks[0])
+            // A second pair on the first control's place would define no scale or angle, a third on their line no transform.
+            if (SelectedControl is not { } hit || picks.Count == 2 && (hit.Control.X, hit.Control.Y) == picks[0]
+                || picks.Count == 4 && AffineTransform.OnOneLine(picks[0], picks[2], (hit.Control.X, hit.Control.Y)))
                 return;
             (x, y) = (hit.Control.X, hit.Control.Y);
         }
@@ -45,14 +46,15 @@ public partial class MainWindowViewModel
         else if (picks.Count == 3 && (x, y) == picks[1])
             return;
         picks.Add((x, y));
-        if (picks.Count < (moveAllChoice.IsMove ? 2 : 4)) {
+        if (picks.Count < (moveAllChoice.IsMove ? 2 : moveAllChoice.IsMoveRotateScale ? 6 : 4)) {
             StatusText = picks.Count % 2 == 0 ? MiscText.ControlForMoveAllControls : MiscText.NewLocationForMoveAllControls;
             return;
         }
-        SimilarityTransform transform = moveAllChoice.IsMove ? SimilarityTransform.Translation(picks[0], picks[1])
-            : SimilarityTransform.FromPairs(picks[0], picks[1], picks[2], picks[3], !moveAllChoice.IsMoveRotate, !moveAllChoice.IsMoveScale);
+        Func<double, double, (double X, double Y)> transform = moveAllChoice.IsMove ? SimilarityTransform.Translation(picks[0], picks[1]).Apply
+            : moveAllChoice.IsMoveRotateScale ? AffineTransform.FromPairs(picks[0], picks[1], picks[2], picks[3], picks[4], picks[5]).Apply
+            : SimilarityTransform.FromPairs(picks[0], picks[1], picks[2], picks[3], !moveAllChoice.IsMoveRotate, !moveAllChoice.IsMoveScale).Apply;
         foreach (ControlPoint control in Event.Controls)
-            (control.X, control.Y) = transform.Apply(control.X, control.Y);
+            (control.X, control.Y) = transform(control.X, control.Y);
         CancelPicking();
         EventChanged();
     }

@@ -14,12 +14,12 @@ namespace PurplePen.Tests;
 public class MovingTests
 {
     // Control 31 (40,70) is picked to (50,80), control 32 (60,40) to (110,120): that line turns 90° and doubles.
-    // Control 33 at (90,30) follows by the chosen kind.
+    // The fourth kind also picks control 36 (70,95) to (30,20). Control 33 at (90,30) follows by the chosen kind.
     [AvaloniaTheory]
     [InlineData(0, 100, 40)]
     [InlineData(1, 150, 0)]
     [InlineData(2, 90, 130)]
-    [InlineData(3, 130, 180)]
+    [InlineData(3, 145, 120)]
     public async Task MoveAllControlsTransformsEveryControl(int kind, double x33, double y33)
     {
         MainWindowViewModel vm = TestApp.OpenTestEvent(MiscText.AllControls);
@@ -43,13 +43,19 @@ public class MovingTests
             vm.PickAt(60, 40, 4);
             vm.PickAt(110, 120, 4);
         }
+        if (kind == 3) {
+            vm.PickAt(20, 100, 4);   // the start, on the line through 31 and 32: no third pair
+            vm.PickAt(70, 95, 4);
+            vm.PickAt(30, 20, 4);
+        }
         Assert.False(vm.IsPicking);
         Assert.True(vm.IsDirty);
         ControlPoint c33 = vm.Event!.FindControl(4)!;
         Assert.Equal(x33, c33.X, 6);
         Assert.Equal(y33, c33.Y, 6);
         if (kind == 3)
-            Assert.Equal((110.0, 120.0), (Math.Round(vm.Event.FindControl(3)!.X, 6), Math.Round(vm.Event.FindControl(3)!.Y, 6)));
+            Assert.Equal((110.0, 120.0, 30.0, 20.0), (Math.Round(vm.Event.FindControl(3)!.X, 6), Math.Round(vm.Event.FindControl(3)!.Y, 6),
+                Math.Round(vm.Event.FindControl(7)!.X, 6), Math.Round(vm.Event.FindControl(7)!.Y, 6)));
     }
 
     // Control 32 (id 3) is in Relay (main and variation AC), Short and Long.
