@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.Json;
 using System.Threading;
 using System.Threading.Tasks;
@@ -38,9 +39,11 @@ public static class CrashHandler
         Dispatcher.UIThread.UnhandledException += (_, e) => {
             // The UI thread keeps running; the dialog lets the user decide what happens next.
             e.Handled = true;
-            Console.Error.WriteLine(e.Exception);
+            // Event handlers are called through reflection, which wraps what they throw.
+            Exception exception = e.Exception is TargetInvocationException { InnerException: { } thrown } ? thrown : e.Exception;
+            Console.Error.WriteLine(exception);
             var main = (Application.Current?.ApplicationLifetime as IClassicDesktopStyleApplicationLifetime)?.MainWindow as MainWindow;
-            _ = ShowCrashDialogAsync(e.Exception, true, main?.ViewModel);
+            _ = ShowCrashDialogAsync(exception, true, main?.ViewModel);
         };
     }
 

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using Avalonia.Interactivity;
+using Avalonia.Threading;
 using Microsoft.Extensions.DependencyInjection;
 using PurplePen;
 using PurplePen.ViewModels;
@@ -36,7 +37,7 @@ public partial class MainWindow
         await Services.DialogService.ShowDialogAsync(new LicenseDialogViewModel { LicenseText = text });
     }
 
-    // J20: an exception nobody handles, to try the crash dialog.
+    // J20: an exception nobody handles, to try the crash dialog. Thrown after the click, so the menu closes first.
     private void CrashMenu_Click(object? sender, RoutedEventArgs e) =>
-        throw new InvalidOperationException("Crash chosen from the Debug menu.");
+        Dispatcher.UIThread.Post(() => throw new InvalidOperationException("Crash chosen from the Debug menu."));
 }

@@ -42,15 +42,17 @@ public partial class MainWindowViewModel
     }
 
     // J14
-    [RelayCommand]
+    [RelayCommand(CanExecute = nameof(CanSelectVariations))]
     private async Task SelectVariations()
     {
         if (CurrentCourse is { Variations.Count: > 0 } course)
             await EditAsync(new SelectVariationsDialogViewModel(course), vm => vm.Apply());
     }
 
+    private bool CanSelectVariations => CurrentCourse is { Variations.Count: > 0 };
+
     // J13: on the selected control; an empty text is refused and the dialog shown again.
-    [RelayCommand]
+    [RelayCommand(CanExecute = nameof(CanAddTextLine))]
     private async Task AddTextLine()
     {
         if (SelectedControl == null)
@@ -65,6 +67,8 @@ public partial class MainWindowViewModel
             await MessageBoxDialogViewModel.ShowAsync(MiscText.EmptyTextLine, MessageBoxIcon.Warning);
         }
     }
+
+    private bool CanAddTextLine => SelectedControl != null;
 
     /// <summary>The variations the banner offers: the course's chosen ones when it has chosen some (J14).</summary>
     private static IEnumerable<Variation> ShownVariations(Course course) =>

@@ -30,8 +30,8 @@ public partial class MainWindowViewModel : ObservableObject
     [ObservableProperty] private bool isDirty;
     [ObservableProperty] private string windowTitle = "";
     [ObservableProperty] private string statusText = "";
-    [ObservableProperty] private CourseItem? selectedCourse;
-    [ObservableProperty] private ShownControl? selectedControl;
+    [ObservableProperty, NotifyCanExecuteChangedFor(nameof(SelectVariationsCommand))] private CourseItem? selectedCourse;
+    [ObservableProperty, NotifyCanExecuteChangedFor(nameof(AddTextLineCommand))] private ShownControl? selectedControl;
     public ObservableCollection<CourseItem> Courses { get; } = new();
     public ObservableCollection<ShownControl> ShownControls { get; } = new();
     public CoursePartBannerViewModel Banner { get; } = new();
