@@ -32,24 +32,29 @@ public static class MapFileChecker
     {
         if (!File.Exists(fileName))
             return (null, MiscText.MissingMapFile);
-        try {
-            if (IsPdf(fileName)) {
+        try
+        {
+            if (IsPdf(fileName))
+            {
                 string png = PdfBitmapFile(fileName, bitmapFolder);
-                if (!File.Exists(png) || File.GetLastWriteTimeUtc(png) < File.GetLastWriteTimeUtc(fileName)) {
+                if (!File.Exists(png) || File.GetLastWriteTimeUtc(png) < File.GetLastWriteTimeUtc(fileName))
+                {
                     string? error = await PdfConverter.ConvertAsync(fileName, png);
                     if (error != null)
                         return (null, error.Length == 0 ? null : error);
                 }
                 return (new MapFileInfo(MapKind.Pdf, null, PdfConverter.Dpi, []), null);
             }
-            if (IsVector(fileName)) {
+            if (IsVector(fileName))
+            {
                 VectorMap map = VectorMap.Load(fileName);
                 return (new MapFileInfo(MapKind.Vector, map.Scale, null, map.FontNames), null);
             }
             IGraphicsBitmap bitmap = Services.ServiceProvider.GetRequiredService<IGraphicsBitmapLoader>().LoadBitmap(fileName);
             return (new MapFileInfo(MapKind.Bitmap, null, bitmap.Dpi, []), null);
         }
-        catch (Exception ex) when (ex is IOException or InvalidDataException or UnauthorizedAccessException) {
+        catch (Exception ex) when (ex is IOException or InvalidDataException or UnauthorizedAccessException)
+        {
             return (null, string.Format(MiscText.CannotLoadFile, Path.GetFileName(fileName), ex.Message));
         }
     }

@@ -40,7 +40,8 @@ public static class PdfConverter
         foreach (string arg in new[] { "-png", "-r", Dpi.ToString(System.Globalization.CultureInfo.InvariantCulture), "-f", "1", "-l", "1", "-singlefile", pdfFile, Path.ChangeExtension(pngFile, null) })
             start.ArgumentList.Add(arg);
         using var process = new Process { StartInfo = start };
-        try {
+        try
+        {
             process.Start();
             Task<string> errorText = process.StandardError.ReadToEndAsync(cancel);
             await process.StandardOutput.ReadToEndAsync(cancel);
@@ -48,21 +49,25 @@ public static class PdfConverter
             if (process.ExitCode != 0)
                 return MiscText.PdfConversionFailed + Environment.NewLine + await errorText;
         }
-        catch (System.ComponentModel.Win32Exception ex) {
+        catch (System.ComponentModel.Win32Exception ex)
+        {
             return MiscText.PdfConverterNotFound + Environment.NewLine + ex.Message;
         }
-        catch (OperationCanceledException) {
+        catch (OperationCanceledException)
+        {
             // A half-written bitmap must not pass for a converted one next time.
             process.Kill(true);
             await process.WaitForExitAsync();
             File.Delete(pngFile);
             return null;
         }
-        try {
+        try
+        {
             Services.ServiceProvider.GetRequiredService<IGraphicsBitmapLoader>().LoadBitmap(pngFile);
             return null;
         }
-        catch (Exception ex) when (ex is IOException or InvalidDataException) {
+        catch (Exception ex) when (ex is IOException or InvalidDataException)
+        {
             return MiscText.PdfResultNotReadable + Environment.NewLine + ex.Message;
         }
     }

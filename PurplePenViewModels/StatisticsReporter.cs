@@ -20,14 +20,17 @@ public sealed class StatisticsReporter(IHttpClientFactory httpClientFactory)
     {
         if (UserSettings.WebServicePage(httpClientFactory, "statistics", TimeSpan.FromSeconds(20)) is not var (client, page))
             return;
-        try {
+        try
+        {
             var data = new { version = ProgramVersion, language = CultureInfo.CurrentUICulture.Name, os = RuntimeInformation.OSDescription };
             using HttpResponseMessage response = await client.PostAsJsonAsync(page, data);
         }
-        catch (Exception) {
+        catch (Exception)
+        {
             // No answer: nothing to report to anyone.
         }
-        finally {
+        finally
+        {
             client.Dispose();
         }
     }

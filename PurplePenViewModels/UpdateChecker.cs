@@ -5,7 +5,7 @@ using PurplePen.ViewModels;
 
 namespace PurplePen;
 
-/// <summary>J19: asks the web site for the newest version and offers it when it is newer than this program.</summary>
+/// <summary>At start: asks the web site for the newest version and offers it when it is newer than this program.</summary>
 public static class UpdateChecker
 {
     private sealed record VersionInfo(string Version, string ReleaseMessage, string DownloadUrl);
@@ -26,20 +26,23 @@ public static class UpdateChecker
     {
         if (UserSettings.WebServicePage(Services.ServiceProvider.GetRequiredService<IHttpClientFactory>(), "version", timeout, baseUrl) is not var (client, page))
             return null;
-        try {
+        try
+        {
             using HttpClient disposeClient = client;
             VersionInfo? info = await client.GetFromJsonAsync<VersionInfo>(page, JsonSerializerOptions.Web);
             string current = StatisticsReporter.ProgramVersion;
             if (info == null || !Version.TryParse(info.Version, out Version? newest) || newest <= Version.Parse(current))
                 return null;
-            return new UpdateAvailableViewModel {
+            return new UpdateAvailableViewModel
+            {
                 Message = string.Format(MiscText.NewVersionAvailable, info.Version, current),
                 ReleaseMessage = info.ReleaseMessage,
                 DownloadUrl = info.DownloadUrl,
                 DownloadFolder = DownloadFolder(),
             };
         }
-        catch (Exception ex) when (ex is HttpRequestException or TaskCanceledException or JsonException or UriFormatException) {
+        catch (Exception ex) when (ex is HttpRequestException or TaskCanceledException or JsonException or UriFormatException)
+        {
             return null;
         }
     }

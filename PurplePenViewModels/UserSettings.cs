@@ -34,12 +34,15 @@ public sealed class UserSettings
     public static void Initialize(string path)
     {
         settingsPath = path;
-        if (File.Exists(path)) {
-            try {
+        if (File.Exists(path))
+        {
+            try
+            {
                 Current = JsonSerializer.Deserialize<UserSettings>(File.ReadAllText(path)) ?? new UserSettings();
                 return;
             }
-            catch (JsonException) {
+            catch (JsonException)
+            {
                 // A damaged file is replaced by the defaults below.
             }
         }

@@ -26,15 +26,18 @@ public class UILanguageService : IUILanguage
     {
         var languages = new List<LanguageItem> { new("English", "en") };
         string satellite = typeof(UIText).Assembly.GetName().Name + ".resources.dll";
-        foreach (string directory in Directory.GetDirectories(AppContext.BaseDirectory)) {
+        foreach (string directory in Directory.GetDirectories(AppContext.BaseDirectory))
+        {
             if (!File.Exists(Path.Combine(directory, satellite)))
                 continue;
-            try {
+            try
+            {
                 CultureInfo culture = CultureInfo.GetCultureInfo(Path.GetFileName(directory));
                 if (culture.Name != "en" && UIText.ResourceManager.GetResourceSet(culture, true, false) != null)
                     languages.Add(new LanguageItem(culture.NativeName, culture.Name));
             }
-            catch (CultureNotFoundException) {
+            catch (CultureNotFoundException)
+            {
                 // A folder that is not named after a culture.
             }
         }

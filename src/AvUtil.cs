@@ -18,7 +18,8 @@ public static class InitialFocus
 
     static InitialFocus()
     {
-        IsEnabledProperty.Changed.AddClassHandler<Control>((control, e) => {
+        IsEnabledProperty.Changed.AddClassHandler<Control>((control, e) =>
+        {
             if (e.NewValue is true)
                 control.AttachedToVisualTree += (_, _) => Dispatcher.UIThread.Post(() => control.Focus(NavigationMethod.Tab), DispatcherPriority.Loaded);
         });

@@ -36,7 +36,8 @@ public static class CrashHandler
         if (SkipInstallation)
             return;
         AppDomain.CurrentDomain.UnhandledException += (_, e) => Console.Error.WriteLine(e.ExceptionObject);
-        Dispatcher.UIThread.UnhandledException += (_, e) => {
+        Dispatcher.UIThread.UnhandledException += (_, e) =>
+        {
             // The UI thread keeps running; the dialog lets the user decide what happens next.
             e.Handled = true;
             // Event handlers are called through reflection, which wraps what they throw.
@@ -51,22 +52,27 @@ public static class CrashHandler
     public static void HandleFatalStartupException(Exception ex)
     {
         Console.Error.WriteLine(ex);
-        try {
+        try
+        {
             // A failure before the Avalonia app started: set it up just for the dialog.
             if (Application.Current == null)
                 Program.BuildAvaloniaApp().SetupWithoutStarting();
             using var closed = new CancellationTokenSource();
-            Dispatcher.UIThread.Post(async () => {
-                try {
+            Dispatcher.UIThread.Post(async () =>
+            {
+                try
+                {
                     await ShowCrashDialogAsync(ex, false, null);
                 }
-                finally {
+                finally
+                {
                     closed.Cancel();
                 }
             });
             Dispatcher.UIThread.MainLoop(closed.Token);
         }
-        catch (Exception) {
+        catch (Exception)
+        {
             // No display, or the UI itself is what failed: the printed error is all there is.
         }
     }
@@ -75,13 +81,15 @@ public static class CrashHandler
     internal static async Task ShowCrashDialogAsync(Exception ex, bool canContinue, MainWindowViewModel? main)
     {
         string? snapshot = main == null ? null : WriteRecoverySnapshot(main);
-        var viewModel = new CrashDialogViewModel {
+        var viewModel = new CrashDialogViewModel
+        {
             ExceptionText = ex.ToString(),
             CanContinue = canContinue,
             HasRecoverableChanges = snapshot != null,
         };
         await Services.DialogService.ShowDialogAsync(viewModel);
-        if (viewModel.Result == CrashDialogResult.Restart) {
+        if (viewModel.Result == CrashDialogResult.Restart)
+        {
             // The dialog has sent the report already; unsaved work is in the snapshot.
             Restart(main?.FileName);
             if (canContinue)
@@ -112,7 +120,8 @@ public static class CrashHandler
     {
         if (!main.IsDirty || main.Event == null || main.FileName == null)
             return null;
-        try {
+        try
+        {
             string directory = Path.Combine(RecoveryFolder, DateTime.UtcNow.ToString("yyyyMMddHHmmssfff"));
             Directory.CreateDirectory(directory);
             var snapshot = new RecoverySnapshot(Path.Combine(directory, Path.GetFileName(main.FileName)), main.FileName, directory);
@@ -120,7 +129,8 @@ public static class CrashHandler
             File.WriteAllText(Path.Combine(directory, snapshotFileName), JsonSerializer.Serialize(snapshot));
             return directory;
         }
-        catch (Exception e) when (e is IOException or UnauthorizedAccessException) {
+        catch (Exception e) when (e is IOException or UnauthorizedAccessException)
+        {
             return null;
         }
     }
@@ -134,12 +144,14 @@ public static class CrashHandler
         if (!Directory.Exists(RecoveryFolder))
             return false;
         RecoverySnapshot[] snapshots;
-        try {
+        try
+        {
             snapshots = Directory.GetDirectories(RecoveryFolder).Order().Reverse()
                 .Select(d => Path.Combine(d, snapshotFileName)).Where(File.Exists)
                 .Select(f => JsonSerializer.Deserialize<RecoverySnapshot>(File.ReadAllText(f))!).ToArray();
         }
-        catch (JsonException) {
+        catch (JsonException)
+        {
             // A damaged record can't be recovered; removing it keeps it from failing every start.
             Directory.Delete(RecoveryFolder, true);
             return false;
@@ -147,13 +159,15 @@ public static class CrashHandler
         if (snapshots.Length == 0)
             return false;
         RecoverySnapshot newest = snapshots[0];
-        try {
+        try
+        {
             if (File.Exists(newest.OriginalFileName) && File.GetLastWriteTimeUtc(newest.OriginalFileName) > File.GetLastWriteTimeUtc(newest.FilePath))
                 return false;
             main.SetEvent(EventModel.Load(newest.FilePath), newest.OriginalFileName, dirty: true);
             return true;
         }
-        finally {
+        finally
+        {
             // Removed even when it can't be read, so a bad snapshot fails only once.
             foreach (RecoverySnapshot snapshot in snapshots.Where(s => s.OriginalFileName == newest.OriginalFileName))
                 Directory.Delete(snapshot.DirectoryPath, true);

@@ -63,7 +63,8 @@ public class DialogService : IDialogService
     {
         Window window = CreateWindow(viewModel);
         Window? owner = ActiveWindow();
-        if (owner == null || !owner.IsVisible) {
+        if (owner == null || !owner.IsVisible)
+        {
             // No window to be modal over (e.g. a failure before the main window shows).
             var closed = new TaskCompletionSource<bool>();
             window.Closed += (_, _) => closed.TrySetResult(true);
@@ -87,7 +88,8 @@ public class DialogService : IDialogService
         var types = new List<FilePickerFileType>();
         for (int i = 0; i + 1 < parts.Length; i += 2)
             types.Add(new FilePickerFileType(parts[i]) { Patterns = parts[i + 1].Split(';') });
-        var files = await topLevel.StorageProvider.OpenFilePickerAsync(new FilePickerOpenOptions {
+        var files = await topLevel.StorageProvider.OpenFilePickerAsync(new FilePickerOpenOptions
+        {
             Title = title, AllowMultiple = false, FileTypeFilter = types,
         });
         return files.Count > 0 ? files[0].TryGetLocalPath() : null;

@@ -5,7 +5,7 @@ namespace AvPurplePen;
 
 public partial class MainWindow
 {
-    // J7: the view model lives in this assembly, so the window (not MainWindowViewModel) runs the dialog.
+    // Event > Punch Card Layout: the view model lives in this assembly, so the window (not MainWindowViewModel) runs the dialog.
     private async void PunchCardLayoutMenu_Click(object? sender, RoutedEventArgs e)
     {
         if (ViewModel.Event is not { } ev)

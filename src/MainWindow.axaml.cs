@@ -44,7 +44,8 @@ public partial class MainWindow : Window
             return;
         // Ask after the close is refused, because the question is asked asynchronously.
         e.Cancel = true;
-        if (await ViewModel.ConfirmCloseAsync()) {
+        if (await ViewModel.ConfirmCloseAsync())
+        {
             closeConfirmed = true;
             Close();
         }

@@ -35,10 +35,12 @@ public class MapPane : Control
         set
         {
             viewModel = value;
-            if (viewModel != null) {
+            if (viewModel != null)
+            {
                 viewModel.MapChanged += InvalidateVisual;
                 // Escape must reach the pane while it picks.
-                viewModel.PropertyChanged += (_, e) => {
+                viewModel.PropertyChanged += (_, e) =>
+                {
                     if (e.PropertyName == nameof(MainWindowViewModel.IsPicking) && viewModel.IsPicking)
                         Focus();
                 };
@@ -61,7 +63,8 @@ public class MapPane : Control
             return null;
         // A re-converted PDF keeps its bitmap's name, so the file's time counts too.
         var current = (file, File.GetLastWriteTimeUtc(file));
-        if (current != mapBitmapFile) {
+        if (current != mapBitmapFile)
+        {
             mapBitmapFile = current;
             mapBitmap?.Dispose();
             try { mapBitmap = new Bitmap(file); }
@@ -100,7 +103,8 @@ public class MapPane : Control
         // Legs join the controls of a course; "All controls" has no order.
         for (int i = 1; viewModel.CurrentCourse != null && i < shown.Count; i++)
             context.DrawLine(pen, ToScreen(shown[i - 1].Control.X, shown[i - 1].Control.Y), ToScreen(shown[i].Control.X, shown[i].Control.Y));
-        foreach (ShownControl sc in shown) {
+        foreach (ShownControl sc in shown)
+        {
             Point center = ToScreen(sc.Control.X, sc.Control.Y);
             bool selected = ReferenceEquals(sc, viewModel.SelectedControl);
             context.DrawEllipse(Brushes.White, selected ? selectedPen : pen, center, CircleRadiusMm * zoom, CircleRadiusMm * zoom);
@@ -118,7 +122,8 @@ public class MapPane : Control
         Point map = ToMap(e.GetPosition(this));
         if (viewModel?.IsPicking == true)
             viewModel.PickAt(map.X, map.Y, HitRadiusMm);
-        else {
+        else
+        {
             viewModel?.SelectControlAt(map.X, map.Y, HitRadiusMm);
             // A left press on a control may start dragging it.
             dragged = e.GetCurrentPoint(this).Properties.IsLeftButtonPressed ? viewModel?.SelectedControl?.Control : null;
@@ -153,7 +158,8 @@ public class MapPane : Control
     protected override void OnKeyDown(KeyEventArgs e)
     {
         base.OnKeyDown(e);
-        if (e.Key == Key.Escape && viewModel?.IsPicking == true) {
+        if (e.Key == Key.Escape && viewModel?.IsPicking == true)
+        {
             viewModel.CancelPicking();
             e.Handled = true;
         }

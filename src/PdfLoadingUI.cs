@@ -18,7 +18,8 @@ public class PdfLoadingUI : IPdfLoadingStatus
     {
         // Made here rather than through ShowDialogAsync, because the conversion closes it when done.
         window = DialogService.CreateWindow(viewModel);
-        window.Closed += (_, _) => {
+        window.Closed += (_, _) =>
+        {
             if (!finished)
                 cancel();
             closed.TrySetResult();

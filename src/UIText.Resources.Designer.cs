@@ -1,4 +1,5 @@
-namespace AvPurplePen {
+namespace AvPurplePen
+{
     using System.Globalization;
     using System.Resources;
 
@@ -8,7 +9,8 @@ namespace AvPurplePen {
     ///   This part holds the resource manager and the strings that views read with x:Static
     ///   but no other part defines.
     /// </summary>
-    public partial class UIText {
+    public partial class UIText
+    {
 
         private static ResourceManager resourceMan;
 
@@ -18,9 +20,12 @@ namespace AvPurplePen {
         ///   Returns the cached ResourceManager instance used by this class; the {Localize} markup
         ///   extension reads it too.
         /// </summary>
-        public static ResourceManager ResourceManager {
-            get {
-                if (object.ReferenceEquals(resourceMan, null)) {
+        public static ResourceManager ResourceManager
+        {
+            get
+            {
+                if (object.ReferenceEquals(resourceMan, null))
+                {
                     resourceMan = new ResourceManager("AvPurplePen.UIText", typeof(UIText).Assembly);
                 }
                 return resourceMan;
@@ -31,11 +36,14 @@ namespace AvPurplePen {
         ///   Overrides the current thread's CurrentUICulture for lookups through this class;
         ///   null (the default) follows the UI culture Program sets at start.
         /// </summary>
-        public static CultureInfo Culture {
-            get {
+        public static CultureInfo Culture
+        {
+            get
+            {
                 return resourceCulture;
             }
-            set {
+            set
+            {
                 resourceCulture = value;
             }
         }
@@ -43,8 +51,10 @@ namespace AvPurplePen {
         /// <summary>
         ///   Returns the string "Only {0} in this course".
         /// </summary>
-        public static string AddTextLine_comboBoxCourses_Items1 {
-            get {
+        public static string AddTextLine_comboBoxCourses_Items1
+        {
+            get
+            {
                 return ResourceManager.GetString("AddTextLine_comboBoxCourses_Items1", resourceCulture);
             }
         }
@@ -52,8 +62,10 @@ namespace AvPurplePen {
         /// <summary>
         ///   Returns the string "Above {0}".
         /// </summary>
-        public static string AddTextLine_comboBoxPosition_Items {
-            get {
+        public static string AddTextLine_comboBoxPosition_Items
+        {
+            get
+            {
                 return ResourceManager.GetString("AddTextLine_comboBoxPosition_Items", resourceCulture);
             }
         }
@@ -61,8 +73,10 @@ namespace AvPurplePen {
         /// <summary>
         ///   Returns the string "Below {0}".
         /// </summary>
-        public static string AddTextLine_comboBoxPosition_Items1 {
-            get {
+        public static string AddTextLine_comboBoxPosition_Items1
+        {
+            get
+            {
                 return ResourceManager.GetString("AddTextLine_comboBoxPosition_Items1", resourceCulture);
             }
         }
@@ -70,8 +84,10 @@ namespace AvPurplePen {
         /// <summary>
         ///   Returns the string "Cancel".
         /// </summary>
-        public static string CancelButton {
-            get {
+        public static string CancelButton
+        {
+            get
+            {
                 return ResourceManager.GetString("CancelButton", resourceCulture);
             }
         }
@@ -79,8 +95,10 @@ namespace AvPurplePen {
         /// <summary>
         ///   Returns the string "New code".
         /// </summary>
-        public static string ChangeAllCodes_NewCode_HeaderText {
-            get {
+        public static string ChangeAllCodes_NewCode_HeaderText
+        {
+            get
+            {
                 return ResourceManager.GetString("ChangeAllCodes_NewCode_HeaderText", resourceCulture);
             }
         }
@@ -88,8 +106,10 @@ namespace AvPurplePen {
         /// <summary>
         ///   Returns the string "Old code".
         /// </summary>
-        public static string ChangeAllCodes_OldCode_HeaderText {
-            get {
+        public static string ChangeAllCodes_OldCode_HeaderText
+        {
+            get
+            {
                 return ResourceManager.GetString("ChangeAllCodes_OldCode_HeaderText", resourceCulture);
             }
         }
@@ -97,8 +117,10 @@ namespace AvPurplePen {
         /// <summary>
         ///   Returns the string "Course".
         /// </summary>
-        public static string CourseLoad_CourseName_HeaderText {
-            get {
+        public static string CourseLoad_CourseName_HeaderText
+        {
+            get
+            {
                 return ResourceManager.GetString("CourseLoad_CourseName_HeaderText", resourceCulture);
             }
         }
@@ -106,8 +128,10 @@ namespace AvPurplePen {
         /// <summary>
         ///   Returns the string "Load".
         /// </summary>
-        public static string CourseLoad_Load_HeaderText {
-            get {
+        public static string CourseLoad_Load_HeaderText
+        {
+            get
+            {
                 return ResourceManager.GetString("CourseLoad_Load_HeaderText", resourceCulture);
             }
         }

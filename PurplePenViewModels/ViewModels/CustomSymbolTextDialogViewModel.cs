@@ -123,7 +123,8 @@ public partial class CustomSymbolTextDialogViewModel : ObservableObject
         if (SelectedSymbol == null || !texts.TryGetValue(SelectedSymbol.Symbol.Id, out var byLanguage))
             return;
         byLanguage.Remove(LanguageCode);
-        if (byLanguage.Count == 0) {
+        if (byLanguage.Count == 0)
+        {
             texts.Remove(SelectedSymbol.Symbol.Id);
             key.Remove(SelectedSymbol.Symbol.Id);
         }
@@ -136,9 +137,11 @@ public partial class CustomSymbolTextDialogViewModel : ObservableObject
         if (SelectedSymbol == null)
             return;
         var enter = new EnterSymbolTextDialogViewModel { Symbol = SelectedSymbol, Text = CurrentText };
-        while (await Services.DialogService.ShowDialogAsync(enter)) {
+        while (await Services.DialogService.ShowDialogAsync(enter))
+        {
             string text = enter.Text.Trim();
-            if (text.Length == 0) {
+            if (text.Length == 0)
+            {
                 await MessageBoxDialogViewModel.ShowAsync(MiscText.EnterSymbolText, MessageBoxIcon.Warning);
                 continue;
             }

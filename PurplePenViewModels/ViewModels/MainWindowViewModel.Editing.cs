@@ -4,7 +4,6 @@ namespace PurplePen.ViewModels;
 
 public partial class MainWindowViewModel
 {
-    // J5
     [RelayCommand]
     private async Task ChangeCodes()
     {
@@ -12,7 +11,6 @@ public partial class MainWindowViewModel
             await EditAsync(new ChangeAllCodesDialogViewModel(Event), vm => vm.Apply());
     }
 
-    // J6
     [RelayCommand]
     private async Task CourseLoad()
     {
@@ -20,7 +18,6 @@ public partial class MainWindowViewModel
             await EditAsync(new CourseLoadDialogViewModel(Event), vm => vm.Apply());
     }
 
-    // J16
     [RelayCommand]
     private async Task CourseAppearance()
     {
@@ -28,7 +25,6 @@ public partial class MainWindowViewModel
             await EditAsync(new ColorChooserDialogViewModel(Event.PurpleColor), vm => Event.PurpleColor = vm.Color);
     }
 
-    // J11
     [RelayCommand]
     private async Task RemoveUnusedControls()
     {
@@ -41,7 +37,6 @@ public partial class MainWindowViewModel
             await EditAsync(vm, v => v.Apply());
     }
 
-    // J14
     [RelayCommand(CanExecute = nameof(CanSelectVariations))]
     private async Task SelectVariations()
     {
@@ -51,15 +46,17 @@ public partial class MainWindowViewModel
 
     private bool CanSelectVariations => CurrentCourse is { Variations.Count: > 0 };
 
-    // J13: on the selected control; an empty text is refused and the dialog shown again.
+    // Add > Text Line, on the selected control; an empty text is refused and the dialog shown again.
     [RelayCommand(CanExecute = nameof(CanAddTextLine))]
     private async Task AddTextLine()
     {
         if (SelectedControl == null)
             return;
         var vm = new AddTextLineDialogViewModel(SelectedControl.Control, CurrentCourse);
-        while (await Services.DialogService.ShowDialogAsync(vm)) {
-            if (!string.IsNullOrWhiteSpace(vm.Text)) {
+        while (await Services.DialogService.ShowDialogAsync(vm))
+        {
+            if (!string.IsNullOrWhiteSpace(vm.Text))
+            {
                 vm.Apply();
                 EventChanged();
                 return;
@@ -70,7 +67,7 @@ public partial class MainWindowViewModel
 
     private bool CanAddTextLine => SelectedControl != null;
 
-    /// <summary>The variations the banner offers: the course's chosen ones when it has chosen some (J14).</summary>
+    /// <summary>The variations the banner offers: the course's chosen ones when it has chosen some in Select Variations.</summary>
     private static IEnumerable<Variation> ShownVariations(Course course) =>
         course.VariationChoice == VariationChoiceMode.ChosenVariations && course.ChosenVariations.Count > 0
             ? course.Variations.Where(v => course.ChosenVariations.Contains(v.Name)) : course.Variations;

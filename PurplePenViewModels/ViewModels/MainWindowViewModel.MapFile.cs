@@ -8,13 +8,14 @@ public partial class MainWindowViewModel
     /// <summary>The event's folder, which relative map paths start from.</summary>
     private string EventFolder => Path.GetDirectoryName(FileName) ?? "";
 
-    // J3: File > Change Map File.
+    // File > Change Map File.
     [RelayCommand]
     private async Task ChangeMapFile()
     {
         if (Event == null)
             return;
-        var vm = new EventFileDialogViewModel {
+        var vm = new EventFileDialogViewModel
+        {
             BitmapFolder = EventFolder,
             ScaleText = Event.MapScale.ToString(CultureInfo.CurrentCulture),
             DpiText = Event.BitmapDpi.ToString(CultureInfo.CurrentCulture),
@@ -37,7 +38,8 @@ public partial class MainWindowViewModel
         if (Event == null || Event.IgnoreMissingFonts)
             return;
         List<string> missing = MapFileChecker.MissingFonts(info);
-        if (missing.Count > 0 && await Services.DialogService.ShowMissingFontsAsync(Path.GetFileName(Event.MapFile), missing)) {
+        if (missing.Count > 0 && await Services.DialogService.ShowMissingFontsAsync(Path.GetFileName(Event.MapFile), missing))
+        {
             Event.IgnoreMissingFonts = true;
             EventChanged();
         }

@@ -3,7 +3,7 @@ using CommunityToolkit.Mvvm.Input;
 
 namespace PurplePen.ViewModels;
 
-// J9 Move All Controls (picked on the map pane) and J10 dropping a dragged control.
+// Event > Move All Controls (picked on the map pane) and dropping a control dragged on the map pane.
 public partial class MainWindowViewModel
 {
     // The chosen transform while the map pane picks its points, else null.
@@ -34,7 +34,8 @@ public partial class MainWindowViewModel
     {
         if (moveAllChoice == null || Event == null)
             return;
-        if (picks.Count % 2 == 0) {
+        if (picks.Count % 2 == 0)
+        {
             SelectControlAt(x, y, radius);
             // A second pair on the first control's place would define no scale or angle, a third on their line no transform.
             if (SelectedControl is not { } hit || picks.Count == 2 && (hit.Control.X, hit.Control.Y) == picks[0]
@@ -46,7 +47,8 @@ public partial class MainWindowViewModel
         else if (picks.Count == 3 && (x, y) == picks[1])
             return;
         picks.Add((x, y));
-        if (picks.Count < (moveAllChoice.IsMove ? 2 : moveAllChoice.IsMoveRotateScale ? 6 : 4)) {
+        if (picks.Count < (moveAllChoice.IsMove ? 2 : moveAllChoice.IsMoveRotateScale ? 6 : 4))
+        {
             StatusText = picks.Count % 2 == 0 ? MiscText.ControlForMoveAllControls : MiscText.NewLocationForMoveAllControls;
             return;
         }
@@ -78,13 +80,15 @@ public partial class MainWindowViewModel
         if (Event == null)
             return;
         List<string> others = Event.CoursesUsing(control.Id).Where(c => c != course).Select(c => c.Name).ToList();
-        if (course != null && others.Count > 0) {
+        if (course != null && others.Count > 0)
+        {
             var vm = new MoveControlChoiceDialogViewModel { Code = control.Description, CourseList = string.Join(", ", others) };
             // The dialog sets Choice for every way it closes; its result only separates Cancel.
             await Services.DialogService.ShowDialogAsync(vm);
             if (vm.Choice == MoveControlChoice.Cancel)
                 return;
-            if (vm.Choice == MoveControlChoice.AddAtNewPosition) {
+            if (vm.Choice == MoveControlChoice.AddAtNewPosition)
+            {
                 var added = new ControlPoint { Id = Event.NextControlId(), Kind = control.Kind, Code = control.Code == null ? null : NextFreeCode(), X = x, Y = y };
                 Event.Controls.Add(added);
                 foreach (List<int> sequence in course.Variations.Select(v => v.Controls).Prepend(course.Controls))

@@ -4,13 +4,14 @@ namespace PurplePen.ViewModels;
 
 public partial class MainWindowViewModel
 {
-    // J2: File > New Event; the wizard writes the event file, which is then opened here.
+    // File > New Event; the wizard writes the event file, which is then opened here.
     [RelayCommand]
     private async Task NewEvent()
     {
         if (!await ConfirmCloseAsync())
             return;
-        var wizard = new NewEventWizardViewModel {
+        var wizard = new NewEventWizardViewModel
+        {
             DirectoryName = FileName != null ? EventFolder : Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments),
         };
         if (!await Services.DialogService.ShowDialogAsync(wizard) || wizard.CreatedFileName == null)
@@ -22,7 +23,7 @@ public partial class MainWindowViewModel
             await WarnMissingFontsAsync(info);
     }
 
-    // J4: File > Page Setup.
+    // File > Page Setup.
     [RelayCommand]
     private async Task PageSetup()
     {

@@ -51,11 +51,13 @@ public partial class MainWindowViewModel : ObservableObject
     /// <summary>Opens an event file; a file that can't be read leaves the window empty and returns the error.</summary>
     public string? OpenFile(string fileName)
     {
-        try {
+        try
+        {
             SetEvent(EventModel.Load(fileName), Path.GetFullPath(fileName));
             return null;
         }
-        catch (Exception ex) when (ex is IOException or UnauthorizedAccessException or System.Text.Json.JsonException or InvalidDataException) {
+        catch (Exception ex) when (ex is IOException or UnauthorizedAccessException or System.Text.Json.JsonException or InvalidDataException)
+        {
             SetEvent(null, null);
             return ex.Message;
         }
@@ -111,7 +113,8 @@ public partial class MainWindowViewModel : ObservableObject
         // Clearing the course list clears the selections through the bindings; both are restored below.
         int? selectedControlId = SelectedControl?.Control.Id;
         Courses.Clear();
-        if (Event != null) {
+        if (Event != null)
+        {
             Courses.Add(new CourseItem(MiscText.AllControls, null));
             foreach (Course course in Event.Courses)
                 Courses.Add(new CourseItem(course.Name, course));
@@ -149,7 +152,8 @@ public partial class MainWindowViewModel : ObservableObject
         int part = Banner.SelectedPartIndex;
         Banner.AvailableParts.Clear();
         int partCount = course == null ? 1 : SplitIntoParts(SequenceOf(course)).Count;
-        if (partCount > 1) {
+        if (partCount > 1)
+        {
             Banner.AvailableParts.Add(MiscText.AllParts);
             for (int i = 1; i <= partCount; i++)
                 Banner.AvailableParts.Add(string.Format(MiscText.PartXOfY, i, partCount));
@@ -175,7 +179,8 @@ public partial class MainWindowViewModel : ObservableObject
     private List<List<int>> SplitIntoParts(List<int> sequence)
     {
         var parts = new List<List<int>> { new() };
-        foreach (int id in sequence) {
+        foreach (int id in sequence)
+        {
             parts[^1].Add(id);
             if (Event?.FindControl(id)?.Kind == ControlKind.MapExchange && id != sequence[^1])
                 parts.Add(new List<int> { id });
@@ -189,13 +194,16 @@ public partial class MainWindowViewModel : ObservableObject
             return;
         int? selectedId = SelectedControl?.Control.Id;
         ShownControls.Clear();
-        if (Event != null && SelectedCourse != null) {
+        if (Event != null && SelectedCourse != null)
+        {
             Course? course = CurrentCourse;
-            if (course == null) {
+            if (course == null)
+            {
                 foreach (ControlPoint control in Event.Controls)
                     ShownControls.Add(Show(control, null, 0));
             }
-            else {
+            else
+            {
                 List<int> sequence = SequenceOf(course);
                 List<List<int>> parts = SplitIntoParts(sequence);
                 if (Banner.SelectedPartIndex > 0 && Banner.SelectedPartIndex <= parts.Count)
@@ -229,16 +237,18 @@ public partial class MainWindowViewModel : ObservableObject
     [RelayCommand]
     private void SaveFile() => Save();
 
-    // J12: the banner's Properties button while "All controls" is shown.
+    // The banner's Properties button while "All controls" is shown.
     private async Task ShowPropertiesAsync()
     {
         if (Event == null || CurrentCourse != null)
             return;
-        var vm = new AllControlsPropertiesDialogViewModel {
+        var vm = new AllControlsPropertiesDialogViewModel
+        {
             PrintScaleText = Event.AllControlsPrintScale.ToString(System.Globalization.CultureInfo.CurrentCulture),
             DescriptionKind = Event.AllControlsDescKind,
         };
-        await EditAsync(vm, v => {
+        await EditAsync(vm, v =>
+        {
             Event.AllControlsPrintScale = float.Parse(v.PrintScaleText, System.Globalization.CultureInfo.CurrentCulture);
             Event.AllControlsDescKind = v.DescriptionKind;
         });

@@ -58,7 +58,8 @@ public partial class NewEventWizardViewModel : ObservableObject
     {
         // Any input change may make the current page valid or invalid.
         PropertyChanged += (_, e) => { if (e.PropertyName is not (nameof(CanProceed) or nameof(CanGoBack))) Update(); };
-        MapFilePage.PropertyChanged += (_, e) => {
+        MapFilePage.PropertyChanged += (_, e) =>
+        {
             // A bitmap that knows its resolution fills in the bitmap scale page.
             if (e.PropertyName == nameof(MapFilePage.MapInfo) && MapFilePage.MapInfo?.Dpi is float dpi)
                 DpiText = dpi.ToString(CultureInfo.CurrentCulture);
@@ -79,7 +80,8 @@ public partial class NewEventWizardViewModel : ObservableObject
 
     private string EventFolder => UseMapDirectory ? Path.GetDirectoryName(Path.GetFullPath(MapFilePage.MapFileName))! : DirectoryName;
 
-    private bool PageIsValid() => page switch {
+    private bool PageIsValid() => page switch
+    {
         Page.Title => TitleText.Trim().Length > 0,
         Page.MapFile => MapFilePage.MapInfo != null,
         Page.BitmapScale => MapScale != null && (!IsBitmapMap || MapFileChecker.PositiveNumber(DpiText) != null),
@@ -122,7 +124,8 @@ public partial class NewEventWizardViewModel : ObservableObject
     {
         if (!PageIsValid())
             return;
-        if (page == Page.Final) {
+        if (page == Page.Final)
+        {
             await FinishAsync();
             return;
         }
@@ -141,12 +144,14 @@ public partial class NewEventWizardViewModel : ObservableObject
         string folder = EventFolder;
         string name = string.Concat(TitleText.Trim().Select(c => Path.GetInvalidFileNameChars().Contains(c) ? '_' : c));
         string fileName = Path.Combine(folder, name + ".json");
-        if (File.Exists(fileName)) {
+        if (File.Exists(fileName))
+        {
             await MessageBoxDialogViewModel.ShowAsync(MiscText.FileAlreadyExists, MessageBoxIcon.Error);
             return;
         }
         MapFileInfo map = MapFilePage.MapInfo!;
-        var ev = new EventModel {
+        var ev = new EventModel
+        {
             Title = TitleText.Trim(),
             MapFile = Path.GetRelativePath(folder, Path.GetFullPath(MapFilePage.MapFileName)),
             MapScale = MapScale!.Value,
@@ -158,14 +163,16 @@ public partial class NewEventWizardViewModel : ObservableObject
             DisallowInvertibleCodes = DisallowInvertibleCodes,
         };
         PaperSize.ApplyTo(ev);
-        try {
+        try
+        {
             // The PDF's bitmap was made next to the map; the event looks for it next to itself.
             string pdfBitmap = MapFileChecker.PdfBitmapFile(MapFilePage.MapFileName, Path.GetDirectoryName(Path.GetFullPath(MapFilePage.MapFileName))!);
             if (map.Kind == MapKind.Pdf && !File.Exists(MapFileChecker.PdfBitmapFile(MapFilePage.MapFileName, folder)))
                 File.Copy(pdfBitmap, MapFileChecker.PdfBitmapFile(MapFilePage.MapFileName, folder));
             ev.Save(fileName);
         }
-        catch (Exception ex) when (ex is IOException or UnauthorizedAccessException) {
+        catch (Exception ex) when (ex is IOException or UnauthorizedAccessException)
+        {
             await MessageBoxDialogViewModel.ShowAsync(ex.Message, MessageBoxIcon.Error);
             return;
         }

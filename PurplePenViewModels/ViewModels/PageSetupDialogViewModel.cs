@@ -14,7 +14,8 @@ public partial class PageSetupDialogViewModel : ObservableObject
     [ObservableProperty] private bool landscape;
 
     /// <summary>The event's paper settings (Page Setup, and the wizard's defaults from a new event).</summary>
-    public static PageSetupDialogViewModel FromEvent(EventModel ev) => new() {
+    public static PageSetupDialogViewModel FromEvent(EventModel ev) => new()
+    {
         PaperWidth = ev.PaperWidth, PaperHeight = ev.PaperHeight, PaperMarginTop = ev.MarginTop, PaperMarginBottom = ev.MarginBottom,
         PaperMarginLeft = ev.MarginLeft, PaperMarginRight = ev.MarginRight, Landscape = ev.Landscape,
     };

@@ -21,7 +21,8 @@ public partial class SelectVariationsDialogViewModel : ObservableObject
         foreach (Variation variation in course.Variations)
             AvailableVariations.Add(new VariationItem(variation.Name) { IsChecked = course.ChosenVariations.Contains(variation.Name) });
         useIndividualVariations = course.ChosenVariations.Count > 0;
-        if (course.FirstTeam is int first && course.LastTeam is int last) {
+        if (course.FirstTeam is int first && course.LastTeam is int last)
+        {
             firstTeamNumber = first;
             lastTeamNumber = last;
             numberOfTeams = last - first + 1;

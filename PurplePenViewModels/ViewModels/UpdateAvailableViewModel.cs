@@ -27,7 +27,8 @@ public partial class UpdateAvailableViewModel : ObservableObject
         IsDownloading = true;
         IsIndeterminate = true;
         string? target = null;
-        try {
+        try
+        {
             string name = Path.GetFileName(new Uri(DownloadUrl).LocalPath);
             StatusText = string.Format(MiscText.Downloading, name);
             using HttpClient client = Services.ServiceProvider.GetRequiredService<IHttpClientFactory>().CreateClient();
@@ -40,11 +41,13 @@ public partial class UpdateAvailableViewModel : ObservableObject
             Directory.CreateDirectory(DownloadFolder);
             target = Path.Combine(DownloadFolder, name);
             await using (Stream input = await response.Content.ReadAsStreamAsync(cancel))
-            await using (FileStream output = File.Create(target)) {
+            await using (FileStream output = File.Create(target))
+            {
                 byte[] buffer = new byte[81920];
                 long done = 0;
                 int count;
-                while ((count = await input.ReadAsync(buffer, cancel)) > 0) {
+                while ((count = await input.ReadAsync(buffer, cancel)) > 0)
+                {
                     await output.WriteAsync(buffer.AsMemory(0, count), cancel);
                     done += count;
                     if (length > 0)
@@ -53,7 +56,8 @@ public partial class UpdateAvailableViewModel : ObservableObject
             }
             Message = string.Format(MiscText.DownloadedTo, target);
         }
-        catch (Exception ex) {
+        catch (Exception ex)
+        {
             // A partial file is no use to anyone.
             if (target != null)
                 File.Delete(target);

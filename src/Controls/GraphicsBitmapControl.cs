@@ -18,7 +18,8 @@ public class GraphicsBitmapControl : Control
     static GraphicsBitmapControl()
     {
         AffectsRender<GraphicsBitmapControl>(SourceProperty);
-        SourceProperty.Changed.AddClassHandler<GraphicsBitmapControl>((control, e) => {
+        SourceProperty.Changed.AddClassHandler<GraphicsBitmapControl>((control, e) =>
+        {
             control.bitmap = e.NewValue is IGraphicsBitmap source ? new Bitmap(new MemoryStream(source.EncodePng())) : null;
         });
     }

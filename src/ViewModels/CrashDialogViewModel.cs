@@ -29,18 +29,21 @@ public partial class CrashDialogViewModel : ObservableObject
         if (UserSettings.WebServicePage(Services.ServiceProvider.GetRequiredService<IHttpClientFactory>(), "crashreport", timeout) is not var (client, page))
             return false;
         IsSending = true;
-        try {
+        try
+        {
             using HttpClient disposeClient = client;
             // The description goes before the long exception text, so a log that shortens bodies still shows it.
             var report = new { version = StatisticsReporter.ProgramVersion, description = UserDescription, exception = ExceptionText };
             using HttpResponseMessage response = await client.PostAsJsonAsync(page, report);
             return response.IsSuccessStatusCode;
         }
-        catch (Exception) {
+        catch (Exception)
+        {
             // The program is already failing; a report that can't go out must not add a second failure.
             return false;
         }
-        finally {
+        finally
+        {
             IsSending = false;
         }
     }

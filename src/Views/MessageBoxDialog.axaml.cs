@@ -11,9 +11,11 @@ public partial class MessageBoxDialog : Window
     public MessageBoxDialog()
     {
         InitializeComponent();
-        DataContextChanged += (_, _) => {
+        DataContextChanged += (_, _) =>
+        {
             if (DataContext is MessageBoxDialogViewModel vm)
-                iconText.Text = vm.Icon switch {
+                iconText.Text = vm.Icon switch
+                {
                     MessageBoxIcon.Error => "✖",
                     MessageBoxIcon.Warning => "⚠",
                     MessageBoxIcon.Question => "?",

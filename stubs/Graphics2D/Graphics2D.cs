@@ -71,10 +71,12 @@ public sealed class SkiaBitmapGraphicsLoader : IGraphicsBitmapLoader
     // A PNG keeps its resolution in the pHYs chunk (pixels per metre); other formats give none here.
     private static float? PngDpi(byte[] bytes)
     {
-        for (int pos = 8; pos + 12 <= bytes.Length;) {
+        for (int pos = 8; pos + 12 <= bytes.Length;)
+        {
             int length = (bytes[pos] << 24) | (bytes[pos + 1] << 16) | (bytes[pos + 2] << 8) | bytes[pos + 3];
             string type = System.Text.Encoding.ASCII.GetString(bytes, pos + 4, 4);
-            if (type == "pHYs" && length >= 9 && bytes[pos + 16] == 1) {
+            if (type == "pHYs" && length >= 9 && bytes[pos + 16] == 1)
+            {
                 int perMetre = (bytes[pos + 8] << 24) | (bytes[pos + 9] << 16) | (bytes[pos + 10] << 8) | bytes[pos + 11];
                 return (float)Math.Round(perMetre * 0.0254);
             }
@@ -108,7 +110,8 @@ public sealed class SkiaFontLoader : IFontLoader
 
     public bool FontFamilyIsInstalled(string familyName)
     {
-        lock (families) {
+        lock (families)
+        {
             if (families.Count == 0)
                 families.UnionWith(SKFontManager.Default.FontFamilies);
             return families.Contains(familyName);

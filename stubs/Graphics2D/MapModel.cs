@@ -23,11 +23,13 @@ public sealed class VectorMap
             throw new InvalidDataException(fileName);
         float scale = 0;
         var fonts = new List<string>();
-        foreach (string line in lines.Skip(1).Select(l => l.Trim()).Where(l => l.Length > 0)) {
+        foreach (string line in lines.Skip(1).Select(l => l.Trim()).Where(l => l.Length > 0))
+        {
             string[] parts = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
             if (parts[0] == "scale" && parts.Length == 2 && float.TryParse(parts[1], System.Globalization.CultureInfo.InvariantCulture, out float s) && s > 0)
                 scale = s;
-            else if (parts[0] == "textsymbol" && parts.Length == 3) {
+            else if (parts[0] == "textsymbol" && parts.Length == 3)
+            {
                 if (!fonts.Contains(parts[2]))
                     fonts.Add(parts[2]);
             }

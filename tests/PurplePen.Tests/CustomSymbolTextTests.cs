@@ -20,14 +20,16 @@ public class CustomSymbolTextTests
         // Answers: cancel; then OK on an empty text (a message, asked again), then OK on the new text.
         var answers = new Queue<string?>(new[] { null, " ", "small hill", "kleine Kuppe" });
         var messages = new List<string>();
-        using (TestApp.AnswerDialogs(d => {
+        using (TestApp.AnswerDialogs(d =>
+               {
                    if (d is MessageBoxDialogViewModel box) { messages.Add(box.Message); return true; }
                    var enter = (EnterSymbolTextDialogViewModel)d;
                    Assert.Same(knoll, enter.Symbol);
                    string? text = answers.Dequeue();
                    enter.Text = text ?? "ignored";
                    return text != null;
-               })) {
+               }))
+        {
             await vm.ChangeTextCommand.ExecuteAsync(null);
             Assert.Equal("knoll", vm.CurrentText);
             Assert.False(knoll.IsCustomized);
@@ -75,8 +77,10 @@ public class CustomSymbolTextTests
     {
         MainWindowViewModel main = TestApp.OpenTestEvent();
         string file = main.FileName!;
-        foreach (bool ok in new[] { false, true }) {
-            using (TestApp.AnswerDialogs(d => {
+        foreach (bool ok in new[] { false, true })
+        {
+            using (TestApp.AnswerDialogs(d =>
+                   {
                        if (d is EnterSymbolTextDialogViewModel enter) { enter.Text = "ledge"; return true; }
                        var vm = (CustomSymbolTextDialogViewModel)d;
                        vm.ChangeTextCommand.Execute(null);   // on the first symbol, Terrace

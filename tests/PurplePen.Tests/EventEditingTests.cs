@@ -6,7 +6,7 @@ using PurplePen.ViewModels;
 
 namespace PurplePen.Tests;
 
-/// <summary>Event editing dialogs (J5, J6, J7, J11, J13, J14, J16): view models built from the event, OK applied to it.</summary>
+/// <summary>The Event menu's editing dialogs, Add > Text Line and Course > Select Variations: view models built from the event, OK applied to it.</summary>
 public class EventEditingTests
 {
     private static CodeRow Row(ChangeAllCodesDialogViewModel vm, string oldCode) => vm.Rows.Single(r => r.OldCode == oldCode);
@@ -21,16 +21,19 @@ public class EventEditingTests
 
         // Each rule with its failing code, on the first edited row.
         ev.DisallowInvertibleCodes = true;
-        foreach (var (code, reason) in new[] {
+        foreach (var (code, reason) in new[]
+                 {
                      ("", MiscText.EnterCode), ("4 1", string.Format(MiscText.BadCodeCharacters, "4 1")),
                      ("A-1", string.Format(MiscText.BadCodeCharacters, "A-1")), ("1234", string.Format(MiscText.CodeTooLong, "1234")),
-                     ("30", string.Format(MiscText.CodeBelowFirstCode, "30", 31)), ("68", string.Format(MiscText.InvertibleCode, "68", "89")) }) {
+                     ("30", string.Format(MiscText.CodeBelowFirstCode, "30", 31)), ("68", string.Format(MiscText.InvertibleCode, "68", "89")) })
+        {
             Row(vm, "32").NewCode = code;
             Assert.Same(Row(vm, "32"), vm.FindIllegalCode(out string? error));
             Assert.Equal(reason, error);
         }
         // Reads the same upside down (88), or upside down as a number below the first code (90 -> 06): allowed.
-        foreach (string code in new[] { "88", "90", "A1", "100" }) {
+        foreach (string code in new[] { "88", "90", "A1", "100" })
+        {
             Row(vm, "32").NewCode = code;
             Assert.Null(vm.FindIllegalCode(out _));
         }
@@ -56,7 +59,8 @@ public class EventEditingTests
         EventModel ev = TestApp.OpenTestEvent().Event!;
         var vm = new CourseLoadDialogViewModel(ev);
         Assert.Equal(new[] { "40", "", "25" }, vm.Rows.Select(r => r.LoadText));
-        foreach (string bad in new[] { "-1", "2.5", "ten", "+3" }) {
+        foreach (string bad in new[] { "-1", "2.5", "ten", "+3" })
+        {
             vm.Rows[1].LoadText = bad;
             Assert.Same(vm.Rows[1], vm.FindInvalidLoad());
         }
@@ -161,7 +165,8 @@ public class EventEditingTests
     public async Task ColorChooserShowsAndGivesPurpleColor()
     {
         MainWindowViewModel main = TestApp.OpenTestEvent();
-        using (TestApp.AnswerDialogs(d => {
+        using (TestApp.AnswerDialogs(d =>
+               {
                    var vm = (ColorChooserDialogViewModel)d;
                    Assert.Equal((20m, 100m, 0m, 8m), (vm.Cyan, vm.Magenta, vm.Yellow, vm.Black));
                    (vm.Cyan, vm.Magenta, vm.Black) = (100, 50, 0);

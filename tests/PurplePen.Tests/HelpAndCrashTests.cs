@@ -11,7 +11,7 @@ using PurplePen.ViewModels;
 
 namespace PurplePen.Tests;
 
-/// <summary>J17 language, J19 update and J20 crash, the web-site calls against the stand-in.</summary>
+/// <summary>Program language, the update check and the crash dialog, with the web-site calls against the stand-in.</summary>
 public class HelpAndCrashTests
 {
     /// <summary>The web-site stand-in as its own process on a free port, logging to a file.</summary>
@@ -30,7 +30,8 @@ public class HelpAndCrashTests
             foreach (string arg in new[] { Path.Combine(AppContext.BaseDirectory, "WebSiteStandIn.dll"), "--port", port.ToString(),
                          "--version", version, "--message", "New symbols", "--log", logFile })
                 start.ArgumentList.Add(arg);
-            if (file != null) {
+            if (file != null)
+            {
                 start.ArgumentList.Add("--file");
                 start.ArgumentList.Add(file);
             }
@@ -73,7 +74,8 @@ public class HelpAndCrashTests
         string path = Path.Combine(Directory.CreateTempSubdirectory("pplang").FullName, "Settings.json");
         UserSettings.Initialize(path);
         SwitchLanguageDialogViewModel? shown = null;
-        using (TestApp.AnswerDialogs(vm => (shown = vm as SwitchLanguageDialogViewModel) != null)) {
+        using (TestApp.AnswerDialogs(vm => (shown = vm as SwitchLanguageDialogViewModel) != null))
+        {
             new MainWindow().FindControl<MenuItem>("switchLanguageMenu")!.RaiseEvent(new RoutedEventArgs(MenuItem.ClickEvent));
         }
         Assert.NotNull(shown);
@@ -98,7 +100,8 @@ public class HelpAndCrashTests
     public async Task UpdateIsOfferedOnlyWhenNewer()
     {
         TestApp.RegisterProgramServices();
-        using (var site = new WebSite("99.0.0")) {
+        using (var site = new WebSite("99.0.0"))
+        {
             UpdateAvailableViewModel? offer = await UpdateChecker.CheckAsync(site.Url, TimeSpan.FromSeconds(20));
             Assert.NotNull(offer);
             Assert.Equal(string.Format(MiscText.NewVersionAvailable, "99.0.0", StatisticsReporter.ProgramVersion), offer.Message);
@@ -122,7 +125,8 @@ public class HelpAndCrashTests
         File.WriteAllText(Path.Combine(dir, "user-dirs.dirs"), $"XDG_DOWNLOAD_DIR=\"{dir}/Downloads\"\n");
         string? config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
-        try {
+        try
+        {
             using var site = new WebSite("99.0.0", setup);
             UpdateAvailableViewModel offer = (await UpdateChecker.CheckAsync(site.Url, TimeSpan.FromSeconds(20)))!;
             await offer.DownloadCommand.ExecuteAsync(null);
@@ -139,7 +143,8 @@ public class HelpAndCrashTests
             Assert.True(missing.IsMessageOnly);
             Assert.False(File.Exists(Path.Combine(dir, "Other.bin")));
         }
-        finally {
+        finally
+        {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
         }
     }
@@ -149,15 +154,18 @@ public class HelpAndCrashTests
     {
         TestApp.RegisterProgramServices();
         var report = new CrashDialogViewModel { ExceptionText = "System.InvalidOperationException: boom", UserDescription = "moving a control" };
-        try {
-            using (var site = new WebSite("1.0.0")) {
+        try
+        {
+            using (var site = new WebSite("1.0.0"))
+            {
                 UserSettings.Current.WebServiceUrl = site.Url;
                 Assert.True(await report.SendReportAsync(TimeSpan.FromSeconds(20)));
                 Assert.Contains("POST /crashreport", site.Log);
                 Assert.Contains("moving a control", site.Log);
                 Assert.Contains("boom", site.Log);
             }
-            using (Silent(out string url)) {
+            using (Silent(out string url))
+            {
                 UserSettings.Current.WebServiceUrl = url;
                 var watch = Stopwatch.StartNew();
                 Assert.False(await report.SendReportAsync(TimeSpan.FromSeconds(1)));
@@ -165,7 +173,8 @@ public class HelpAndCrashTests
                 Assert.False(report.IsSending);
             }
         }
-        finally {
+        finally
+        {
             UserSettings.Current.WebServiceUrl = "";
         }
     }
@@ -175,7 +184,8 @@ public class HelpAndCrashTests
     {
         string folder = CrashHandler.RecoveryFolder;
         CrashHandler.RecoveryFolder = Directory.CreateTempSubdirectory("pprecover").FullName;
-        try {
+        try
+        {
             string file = TestApp.CopyOfData("TestEvent.json");
             var window = new MainWindow();
             await window.StartAsync(file);
@@ -195,7 +205,8 @@ public class HelpAndCrashTests
             Assert.True(next.ViewModel.IsDirty);
             Assert.Empty(Directory.GetDirectories(CrashHandler.RecoveryFolder));
         }
-        finally {
+        finally
+        {
             CrashHandler.RecoveryFolder = folder;
         }
     }

@@ -55,7 +55,8 @@ public class MainWindowTests
     public async Task AllControlsPropertiesAreStoredOnOk()
     {
         MainWindowViewModel vm = TestApp.OpenTestEvent();
-        using (TestApp.AnswerDialogs(d => {
+        using (TestApp.AnswerDialogs(d =>
+               {
                    var props = (AllControlsPropertiesDialogViewModel)d;
                    Assert.Equal("10000", props.PrintScaleText);
                    props.PrintScaleText = "15000";
@@ -95,7 +96,8 @@ public class MainWindowTests
         string file = vm.FileName!;
         vm.Event!.Title = "Changed";
         vm.EventChanged();
-        using (TestApp.AnswerDialogs(d => {
+        using (TestApp.AnswerDialogs(d =>
+               {
                    var box = (MessageBoxDialogViewModel)d;
                    Assert.Equal(MiscText.SaveChanges, box.Message);
                    box.Result = answer;

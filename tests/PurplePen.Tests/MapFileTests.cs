@@ -53,14 +53,16 @@ internal sealed class TestDialogs : IDialogService, IPdfLoadingStatus, IDisposab
     public static string WriteTinyPdf(string path)
     {
         string content = "0 0 1 rg 10 10 50 30 re f";
-        string[] objects = {
+        string[] objects =
+        {
             "<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
             "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 144 72] /Contents 4 0 R >>",
             $"<< /Length {content.Length} >>\nstream\n{content}\nendstream",
         };
         var pdf = new StringBuilder("%PDF-1.4\n");
         var offsets = new List<int>();
-        foreach (string obj in objects) {
+        foreach (string obj in objects)
+        {
             offsets.Add(pdf.Length);
             pdf.Append($"{offsets.Count} 0 obj\n{obj}\nendobj\n");
         }
@@ -90,7 +92,8 @@ public class MapFileTests
         var (main, folder) = OpenTestEvent();
         main.Event!.BitmapDpi = 96;
         File.Copy(Path.Combine(folder, "TestMap.png"), dialogs.PickedFile = Path.Combine(folder, "Other.png"));
-        dialogs.OnDialog = async vm => {
+        dialogs.OnDialog = async vm =>
+        {
             var dialog = (EventFileDialogViewModel)vm;
             Assert.EndsWith("TestMap.png", dialog.MapFile);
             await dialog.ChooseMapFileCommand.ExecuteAsync(null);
@@ -114,7 +117,8 @@ public class MapFileTests
         using var dialogs = new TestDialogs();
         var (main, folder) = OpenTestEvent();
         dialogs.PickedFile = TestDialogs.WriteTinyPdf(Path.Combine(folder, "maps", "tiny.pdf"));
-        dialogs.OnDialog = async vm => {
+        dialogs.OnDialog = async vm =>
+        {
             var dialog = (EventFileDialogViewModel)vm;
             await dialog.ChooseMapFileCommand.ExecuteAsync(null);
             Assert.True(dialog.ShowScaleDpiPanel && !dialog.ShowDpiRow && dialog.IsOkEnabled);
@@ -127,7 +131,8 @@ public class MapFileTests
         Assert.Equal(400, SkiaSharp.SKBitmap.DecodeBounds(main.MapBitmapFile!).Width);   // 2 inches at 200 dpi
 
         string converter = UserSettings.Current.PdfConverterPath;
-        try {
+        try
+        {
             UserSettings.Current.PdfConverterPath = "/nonexistent/pdftoppm";
             File.Delete(main.MapBitmapFile!);
             var dialog = new EventFileDialogViewModel { BitmapFolder = folder };
@@ -136,7 +141,8 @@ public class MapFileTests
             Assert.StartsWith(MiscText.PdfConverterNotFound, dialog.ErrorMessageText);
             Assert.Equal(dialog.ErrorMessageText, Assert.Single(dialogs.Messages));
         }
-        finally {
+        finally
+        {
             UserSettings.Current.PdfConverterPath = converter;
         }
     }
@@ -148,7 +154,8 @@ public class MapFileTests
         string folder = Directory.CreateTempSubdirectory("ppmap").FullName;
         File.WriteAllText(Path.Combine(folder, "text.png"), "not a picture");
         File.WriteAllText(Path.Combine(folder, "bad.ocd"), "vectormap 1\nscale none\n");
-        foreach (string name in new[] { "missing.png", "text.png", "bad.ocd" }) {
+        foreach (string name in new[] { "missing.png", "text.png", "bad.ocd" })
+        {
             var dialog = new EventFileDialogViewModel { BitmapFolder = folder, ScaleText = "10000", DpiText = "200" };
             await dialog.SetMapFileAsync(Path.Combine(folder, name), true);
             Assert.True(dialog.HasError && !dialog.IsOkEnabled && !dialog.ShowScaleDpiPanel, name);
@@ -163,7 +170,8 @@ public class MapFileTests
         var (main, folder) = OpenTestEvent();
         File.WriteAllText(dialogs.PickedFile = Path.Combine(folder, "forest.ocd"),
             "vectormap 1\nscale 15000\ntextsymbol 901 DejaVu Sans\ntextsymbol 902 No Such Font 4711\n");
-        dialogs.OnDialog = async vm => {
+        dialogs.OnDialog = async vm =>
+        {
             var dialog = (EventFileDialogViewModel)vm;
             await dialog.ChooseMapFileCommand.ExecuteAsync(null);
             Assert.False(dialog.ShowScaleDpiPanel);

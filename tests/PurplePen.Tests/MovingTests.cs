@@ -10,7 +10,7 @@ using PurplePen.ViewModels;
 
 namespace PurplePen.Tests;
 
-// J9 Move All Controls and J10 dragging a control, on the test event.
+// Move All Controls and dragging a control, on the test event.
 public class MovingTests
 {
     // Control 31 (40,70) is picked to (50,80), control 32 (60,40) to (110,120): that line turns 90° and doubles.
@@ -23,7 +23,8 @@ public class MovingTests
     public async Task MoveAllControlsTransformsEveryControl(int kind, double x33, double y33)
     {
         MainWindowViewModel vm = TestApp.OpenTestEvent(MiscText.AllControls);
-        using var dialogs = TestApp.AnswerDialogs(dialog => {
+        using var dialogs = TestApp.AnswerDialogs(dialog =>
+        {
             var choice = (MoveAllControlsViewModel)dialog;
             choice.IsMoveRotateScale = kind == 3;
             choice.IsMoveRotate = kind == 2;
@@ -38,12 +39,14 @@ public class MovingTests
         vm.PickAt(41, 71, 4);
         Assert.Equal(MiscText.NewLocationForMoveAllControls, vm.StatusText);
         vm.PickAt(50, 80, 4);
-        if (kind != 0) {
+        if (kind != 0)
+        {
             vm.PickAt(50, 80, 4);   // control 31's old place again: no second pair
             vm.PickAt(60, 40, 4);
             vm.PickAt(110, 120, 4);
         }
-        if (kind == 3) {
+        if (kind == 3)
+        {
             vm.PickAt(20, 100, 4);   // the start, on the line through 31 and 32: no third pair
             vm.PickAt(70, 95, 4);
             vm.PickAt(30, 20, 4);
@@ -68,7 +71,8 @@ public class MovingTests
         MainWindowViewModel vm = TestApp.OpenTestEvent("Relay");
         EventModel ev = vm.Event!;
         MoveControlChoiceDialogViewModel? asked = null;
-        using var dialogs = TestApp.AnswerDialogs(dialog => {
+        using var dialogs = TestApp.AnswerDialogs(dialog =>
+        {
             asked = (MoveControlChoiceDialogViewModel)dialog;
             asked.Choice = choice;
             return choice != MoveControlChoice.Cancel;
@@ -80,7 +84,8 @@ public class MovingTests
         Course relay = ev.Courses[1];
         Assert.Equal(choice == MoveControlChoice.MoveToNewPosition ? (80.0, 60.0) : (60.0, 40.0), (c32.X, c32.Y));
         Assert.Equal(choice != MoveControlChoice.Cancel, vm.IsDirty);
-        if (choice == MoveControlChoice.AddAtNewPosition) {
+        if (choice == MoveControlChoice.AddAtNewPosition)
+        {
             ControlPoint added = ev.Controls[^1];
             Assert.Equal((11, "39", 80.0, 60.0), (added.Id, added.Code, added.X, added.Y));
             Assert.Equal(new[] { 1, 2, 11, 4, 8, 9 }, relay.Controls);

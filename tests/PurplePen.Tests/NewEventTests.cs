@@ -31,7 +31,8 @@ public class NewEventTests
         await wizard.NextCommand.ExecuteAsync(null);
         Assert.True(wizard.IsPrintScalePage);
         Assert.Equal("4000", wizard.PrintScalePage.MapScaleDisplay);
-        foreach (var (text, ok) in new[] { ("50", false), ("x", false), ("200000", false), ("5000", true) }) {
+        foreach (var (text, ok) in new[] { ("50", false), ("x", false), ("200000", false), ("5000", true) })
+        {
             wizard.PrintScalePage.PrintScaleText = text;
             Assert.Equal(ok, wizard.CanProceed);
         }
@@ -68,7 +69,8 @@ public class NewEventTests
         using var dialogs = new TestDialogs();
         string map = TestApp.CopyOfData("TestMap.png");
         NewEventWizardViewModel? wizard = null;
-        dialogs.OnDialog = async vm => {
+        dialogs.OnDialog = async vm =>
+        {
             wizard = (NewEventWizardViewModel)vm;
             bool closed = false;
             wizard.RequestClose += result => closed = result;
@@ -109,8 +111,10 @@ public class NewEventTests
     {
         using var dialogs = new TestDialogs();
         MainWindowViewModel main = TestApp.OpenTestEvent();
-        foreach (bool ok in new[] { false, true }) {
-            dialogs.OnDialog = vm => {
+        foreach (bool ok in new[] { false, true })
+        {
+            dialogs.OnDialog = vm =>
+            {
                 var setup = (PageSetupDialogViewModel)vm;
                 Assert.Equal((827, 1169, 25), (setup.PaperWidth, setup.PaperHeight, setup.PaperMarginLeft));
                 (setup.PaperWidth, setup.PaperHeight, setup.PaperMarginLeft, setup.PaperMarginBottom, setup.Landscape) = (850, 1400, 50, 75, true);

@@ -18,11 +18,13 @@ public class StartTests
         UserSettings.Save();
         UserSettings.Initialize(path);
         CultureInfo before = CultureInfo.DefaultThreadCurrentUICulture ?? CultureInfo.CurrentUICulture;
-        try {
+        try
+        {
             TestApp.CallProgram("InitUILanguage");
             Assert.Equal("fr", CultureInfo.DefaultThreadCurrentUICulture?.Name);
         }
-        finally {
+        finally
+        {
             CultureInfo.DefaultThreadCurrentUICulture = before;
             UserSettings.Current.UILanguage = null;
         }
@@ -32,7 +34,8 @@ public class StartTests
     public void EveryDialogOpensWithItsViewModel()
     {
         EventModel ev = TestApp.OpenTestEvent().Event!;
-        object[] viewModels = {
+        object[] viewModels =
+        {
             new MessageBoxDialogViewModel { Message = "m" }, new AllControlsPropertiesDialogViewModel(),
             new AddTextLineDialogViewModel(ev.Controls[1], ev.Courses[0]), new ChangeAllCodesDialogViewModel(ev),
             new ColorChooserDialogViewModel(ev.PurpleColor), new CourseLoadDialogViewModel(ev), new CustomSymbolTextDialogViewModel(ev),
@@ -45,7 +48,8 @@ public class StartTests
         };
         var windows = viewModels.Select(AvPurplePen.DialogService.CreateWindow)
             .Append(new AvPurplePen.Views.ErrorDetailsDialog { DataContext = new AvPurplePen.ViewModels.ErrorDetailsDialogViewModel() });
-        foreach (Window window in windows) {
+        foreach (Window window in windows)
+        {
             window.Show();
             Assert.True(window.IsVisible, window.GetType().Name);
             window.Close();
