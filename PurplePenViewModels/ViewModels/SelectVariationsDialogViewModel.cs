@@ -33,7 +33,7 @@ public partial class SelectVariationsDialogViewModel : ObservableObject
         UpdateShown();
     }
 
-    // 0: all variations, 1: chosen variations, 2: by relay team.
+    // The chosen VariationChoiceMode, as an index into the dialog's list of modes.
     [ObservableProperty] private int selectedModeIndex;
     [ObservableProperty] private bool showSeparateVariationsLabel;
     [ObservableProperty] private bool showByLegLabel;
@@ -58,11 +58,12 @@ public partial class SelectVariationsDialogViewModel : ObservableObject
     /// <summary>Shows the label and panel of the chosen mode; by team needs the course's team numbers.</summary>
     private void UpdateShown()
     {
-        ShowAllVariationsLabel = SelectedModeIndex == 0;
-        ShowSeparateVariationsLabel = ShowVariationPanel = SelectedModeIndex == 1;
+        var mode = (VariationChoiceMode)SelectedModeIndex;
+        ShowAllVariationsLabel = mode == VariationChoiceMode.AllVariations;
+        ShowSeparateVariationsLabel = ShowVariationPanel = mode == VariationChoiceMode.ChosenVariations;
         ShowIndividualVariationList = ShowVariationPanel && UseIndividualVariations;
-        ShowByLegLabel = ShowTeamPanel = SelectedModeIndex == 2 && HasTeams;
-        ShowByLegNotAvailableLabel = SelectedModeIndex == 2 && !HasTeams;
+        ShowByLegLabel = ShowTeamPanel = mode == VariationChoiceMode.ByTeam && HasTeams;
+        ShowByLegNotAvailableLabel = mode == VariationChoiceMode.ByTeam && !HasTeams;
     }
 
     /// <summary>Keeps the choice on the course; the team range is limited to the course's team numbers.</summary>
