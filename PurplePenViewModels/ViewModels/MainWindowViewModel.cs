@@ -39,8 +39,8 @@ public partial class MainWindowViewModel : ObservableObject
 
     /// <summary>The picture the map pane shows: the map file when it is a bitmap, its converted bitmap when a PDF, else null.</summary>
     public string? MapBitmapFile => Event == null || MapFileChecker.IsVector(Event.MapFile) ? null
-        : MapFileChecker.IsPdf(Event.MapFile) ? MapFileChecker.PdfBitmapFile(Event.MapFile, Path.GetDirectoryName(FileName) ?? "")
-        : Path.Combine(Path.GetDirectoryName(FileName) ?? "", Event.MapFile);
+        : MapFileChecker.IsPdf(Event.MapFile) ? MapFileChecker.PdfBitmapFile(Event.MapFile, EventFolder)
+        : Path.Combine(EventFolder, Event.MapFile);
 
     /// <summary>The course shown, or null when "All controls" (or nothing) is shown.</summary>
     public Course? CurrentCourse => SelectedCourse?.Course;
@@ -200,7 +200,7 @@ public partial class MainWindowViewModel : ObservableObject
             if (course == null)
             {
                 foreach (ControlPoint control in Event.Controls)
-                    ShownControls.Add(Show(control, null, 0));
+                    ShownControls.Add(MakeShownControl(control, null, 0));
             }
             else
             {
@@ -211,14 +211,14 @@ public partial class MainWindowViewModel : ObservableObject
                 int number = 0;
                 foreach (int id in sequence)
                     if (Event.FindControl(id) is { } control)
-                        ShownControls.Add(Show(control, course, control.Kind == ControlKind.Normal ? ++number : 0));
+                        ShownControls.Add(MakeShownControl(control, course, control.Kind == ControlKind.Normal ? ++number : 0));
             }
         }
         SelectedControl = ShownControls.FirstOrDefault(c => c.Control.Id == selectedId);
         MapChanged?.Invoke();
     }
 
-    private static ShownControl Show(ControlPoint control, Course? course, int number)
+    private static ShownControl MakeShownControl(ControlPoint control, Course? course, int number)
     {
         var lines = control.TextLines.Select(t => (t.Above, t.Text)).ToList();
         if (course != null)
