@@ -40,8 +40,7 @@ namespace AvPurplePen.Views
 
         private void UpdatePreview(ColorChooserDialogViewModel vm)
         {
-            var color = vm.Color;
-            var rgbColor = PurplePen.SwopColorConverter.Instance.ToColor(color);
+            var rgbColor = PurplePen.SwopColorConverter.Instance.ToColor(vm.Color);
             // Only R, G and B are copied, so the preview is always opaque.
             previewBorder.Background = new Avalonia.Media.SolidColorBrush(
                 Avalonia.Media.Color.FromRgb(rgbColor.R, rgbColor.G, rgbColor.B));
