@@ -60,7 +60,7 @@ public class HelpAndCrashTests
     }
 
     /// <summary>A server that takes connections and never answers.</summary>
-    private static TcpListener Silent(out string url)
+    private static TcpListener StartSilentServer(out string url)
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
@@ -110,7 +110,7 @@ public class HelpAndCrashTests
         }
         using (var site = new WebSite(StatisticsReporter.ProgramVersion))
             Assert.Null(await UpdateChecker.CheckAsync(site.Url, TimeSpan.FromSeconds(20)));
-        using (Silent(out string url))
+        using (StartSilentServer(out string url))
             Assert.Null(await UpdateChecker.CheckAsync(url, TimeSpan.FromSeconds(1)));
         Assert.Null(await UpdateChecker.CheckAsync("", TimeSpan.FromSeconds(1)));
     }
@@ -164,7 +164,7 @@ public class HelpAndCrashTests
                 Assert.Contains("moving a control", site.Log);
                 Assert.Contains("boom", site.Log);
             }
-            using (Silent(out string url))
+            using (StartSilentServer(out string url))
             {
                 UserSettings.Current.WebServiceUrl = url;
                 var watch = Stopwatch.StartNew();
