@@ -21,7 +21,11 @@ public readonly record struct AffineTransform(double A, double B, double C, doub
         return new(a, b, to1.X - a * from1.X - b * from1.Y, d, e, to1.Y - d * from1.X - e * from1.Y);
     }
 
-    /// <summary>True when the three points lie on one line (two of them the same included).</summary>
+    /// <summary>
+    /// True when the three points lie on one line (two of them the same included), within rounding: earlier moves
+    /// leave points of one line a cross product of about 1e-13 off it, which FromPairs would divide by.
+    /// </summary>
     public static bool OnOneLine((double X, double Y) p1, (double X, double Y) p2, (double X, double Y) p3) =>
-        (p2.X - p1.X) * (p3.Y - p1.Y) - (p3.X - p1.X) * (p2.Y - p1.Y) == 0;
+        Math.Abs((p2.X - p1.X) * (p3.Y - p1.Y) - (p3.X - p1.X) * (p2.Y - p1.Y))
+            <= 1e-9 * double.Hypot(p2.X - p1.X, p2.Y - p1.Y) * double.Hypot(p3.X - p1.X, p3.Y - p1.Y);
 }

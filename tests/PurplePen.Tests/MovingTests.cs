@@ -20,9 +20,14 @@ public class MovingTests
     [InlineData(1, 150, 0)]
     [InlineData(2, 90, 130)]
     [InlineData(3, 145, 120)]
-    public async Task MoveAllControlsTransformsEveryControl(int kind, double x33, double y33)
+    [InlineData(3, 145, 120, true)]
+    public async Task MoveAllControlsTransformsEveryControl(int kind, double x33, double y33, bool movedFirst = false)
     {
         MainWindowViewModel vm = TestApp.OpenTestEvent(MiscText.AllControls);
+        // As an earlier move of all by +0.3, +0.7 leaves them: 31, 32 and the start are then off one line by rounding.
+        if (movedFirst)
+            foreach (ControlPoint control in vm.Event!.Controls)
+                (control.X, control.Y) = (control.X + 0.3, control.Y + 0.7);
         using var dialogs = TestApp.AnswerDialogs(dialog =>
         {
             var choice = (MoveAllControlsViewModel)dialog;
